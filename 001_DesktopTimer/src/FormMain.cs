@@ -620,7 +620,8 @@ namespace DesktopTimer
 				XmlReaderSettings settings = new XmlReaderSettings();
 				settings.DtdProcessing = DtdProcessing.Prohibit;
 				settings.XmlResolver = null;
-				using(XmlReader reader = XmlReader.Create(this.SaveDirectory + "//log.xml", settings))
+				using(FileStream file = File.OpenRead(this.SaveDirectory + "//log.xml"))
+				using(XmlReader reader = XmlReader.Create(file, settings))
 					this.dataSetLogs.ReadXml(reader);
 			}
 			catch(Exception e)
@@ -709,6 +710,7 @@ namespace DesktopTimer
 				TimeSpan ts = new TimeSpan(0, 0, idleMins, 0 ,0);
                 timerIdleStore.SubtractTime(ts);
 				Logging.IdleDeductLog(timerIdleStore.id, timerIdleStore.TimerName, timerIdleStore.GetTimerTicks(), dataSetLogs);
+				ServerLog.IdleDeductTimer(timerIdleStore.TimerName, timerIdleStore.GetTimerTicks());
 				ShowWarning("Desktop Timer Warning",
 					string.Format(System.Globalization.CultureInfo.CurrentCulture, "{0} minutes of idle time have been deducted from the active timer.", idleMins));
 			}
@@ -855,6 +857,7 @@ namespace DesktopTimer
 		private void timer_BeforeRemoved(object sender, TimerEventArgs e)
 		{
 			Logging.RemoveLog(e.id, e.name, e.ticks, this.dataSetLogs, e.notes);
+			ServerLog.RemoveTimer(e.name, e.ticks, e.notes);
 
 			this.timersToolStripMenuItem.DropDownItems.RemoveAt(e.timersIndex);
 			if(this.timersToolStripMenuItem.DropDownItems.Count == 0)
@@ -1031,6 +1034,7 @@ namespace DesktopTimer
 		private void timer_TimeReset(object sender, TimerEventArgs e)
 		{
 			Logging.ResetLog(e.id, e.name, e.ticks, this.dataSetLogs, e.notes);
+			ServerLog.ResetTimer(e.name, e.ticks, e.notes);
 			tnAll.Nodes[e.timersIndex].Text = e.name + "     [" + e.time + "]";
 			TreeNode tnTem = (TreeNode)tnAll.Nodes[e.timersIndex].Tag;
 

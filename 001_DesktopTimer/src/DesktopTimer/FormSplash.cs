@@ -7,6 +7,8 @@ namespace DesktopTimer
 {
 	using DesktopTimer;
 
+	delegate void SetOpacityCallback();
+
 	public class FormSplash : System.Windows.Forms.Form
 	{
 		private const int MF_BYPOSITION = 0x400;

@@ -7,6 +7,8 @@ using System.IO;
 
 namespace DesktopTimer
 {
+	public enum OptionsEnum { AskStart = 2, AskStop = 3, AskRemove = 4, AskReset = 7, TitleDefaultTime = 8, TitleChangeTime = 9, ProduceInactiveWarn = 21, InactiveWarnMins = 22 }
+
 	public class Options
 	{
 		#region Events

@@ -55,7 +55,7 @@ namespace DesktopTimer
 												 Convert.ToByte(buffer[2]),
 												 Convert.ToByte(buffer[3]) };
 
-					server.Connect(new IPAddress(serverIP), portServer);
+					server.Connect(new IPAddress(serverIP), Convert.ToInt32(TimerRun.opts.Opt[27]));
 					server.Send(data);
 					server.Disconnect(false);
 

@@ -297,7 +297,7 @@ namespace DesktopTimer
             tsch = new ToolStripControlHost(ctlDTPicker);
             tsch.Font = this.Font;
             tsch.DisplayStyle = ToolStripItemDisplayStyle.Text;
-            tsch.Text = DateTime.Now.ToString();
+            tsch.Text = DateTime.Now.ToLongDateString();
             ctlDTPicker.Format = DateTimePickerFormat.Long;
             ctlDTPicker.Width = 130;
             ctlDTPicker.TextChanged += new EventHandler(date_TextChanged);

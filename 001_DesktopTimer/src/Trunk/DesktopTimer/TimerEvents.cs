@@ -3,6 +3,10 @@ using System.Windows.Forms;
 
 namespace DesktopTimer
 {
+    public delegate void TimerEventHandler(object sender, TimerEventArgs e);
+    public delegate void TimerRenameEventHandler(object sender, TimerRenameEventArgs e);
+    public delegate void TimerActiveChangeEventHandler(object sender, TimerActiveChangeEventArgs e);
+
     public class TimerEventArgs : EventArgs
     {
         internal ContextMenuStrip menu;

@@ -5,8 +5,11 @@ using System.Windows.Forms;
 
 namespace DesktopTimer
 {
+    public enum ContextMenuStripNames { Start = 0, Stop = 1, Reset = 2, Show = 4, Rename = 5, Remove = 7 }
+
     public class TimerRun
     {
+        public enum imageIndexValues { CLOCK, CLOCK_SMALL, CLOCK_ACTIVE }
         
         public static ArrayList Timers = new ArrayList();
         public static  event TimerEventHandler OnAddTimer;
@@ -552,6 +555,7 @@ namespace DesktopTimer
             EventArgs e = new EventArgs();
  
             OnBeforeRemoveTimer(this, e2);
+            Timers.Remove(this);
             OnAfterRemoveTimer(this, e);
 
 

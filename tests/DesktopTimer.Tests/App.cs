@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+// TimerRun keeps static state: the tests run one at a time
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace DesktopTimer.Tests
+{
+    /// <summary>
+    /// Starts the program's FormMain as Main does, on a clean save folder and clean static state.
+    /// </summary>
+    static class App
+    {
+        public static readonly string SaveDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Desktop Timer";
+
+        public static FormMain Start()
+        {
+            FormMain main = new FormMain();
+            Pump(1500); // the splash fades out
+            return main;
+        }
+
+        /// <summary>Forgets the timers, options, files and event handlers of earlier tests.</summary>
+        public static void Reset()
+        {
+            if (Directory.Exists(SaveDirectory))
+                Directory.Delete(SaveDirectory, true);
+            File.Delete(SaveDirectory + "\\opt.ini");
+            TimerRun.Timers.Clear();
+            TimerRun.ActiveTimer = null;
+            TimerRun.opts = new Options();
+            foreach (Type type in new Type[] { typeof(TimerRun), typeof(SystemIdle) })
+                foreach (FieldInfo f in type.GetFields(BindingFlags.Static | BindingFlags.NonPublic))
+                    if (typeof(Delegate).IsAssignableFrom(f.FieldType))
+                        f.SetValue(null, null);
+        }
+
+        /// <summary>On Start, On Stop, On Remove and On Reset act at once.</summary>
+        public static void ActAtOnce()
+        {
+            foreach (int i in new int[] { 2, 3, 4, 7 })
+                TimerRun.opts.Opt[i] = 0;
+        }
+
+        public static void Pump(int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+        }
+
+        public static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        /// <summary>Runs the action, answering each modal dialog it shows; tells whether it showed one.</summary>
+        public static bool Asks(Action action, DialogResult answer)
+        {
+            bool asked = false;
+            System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
+            t.Interval = 100;
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal)
+                    {
+                        asked = true;
+                        f.DialogResult = answer;
+                    }
+                }
+            };
+            t.Start();
+            try
+            {
+                action();
+            }
+            finally
+            {
+                t.Dispose();
+            }
+            return asked;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System;
+using System.IO;
+using Xunit;
+
+namespace DesktopTimer.Tests
+{
+    public class StartTests
+    {
+        [Fact]
+        public void StartBringsBackTheTimersThatWereNotRemoved()
+        {
+            App.Reset();
+            Directory.CreateDirectory(App.SaveDirectory);
+            File.WriteAllText(App.SaveDirectory + "//log.xml",
+                "<DesktopTimerLogs xmlns=\"DesktopTimerLogs\">" +
+                "<Timers><Id>11111111-1111-1111-1111-111111111111</Id><Name>Kept</Name><ShowInLog>True</ShowInLog><CheckedInLog>True</CheckedInLog><Time>-01:02:03</Time><Deleted>false</Deleted></Timers>" +
+                "<Timers><Id>22222222-2222-2222-2222-222222222222</Id><Name>Gone</Name><ShowInLog>True</ShowInLog><CheckedInLog>True</CheckedInLog><Time>-00:00:05</Time><Deleted>true</Deleted></Timers>" +
+                "</DesktopTimerLogs>");
+
+            FormMain main = App.Start();
+
+            TimerRun timer = Assert.Single(TimerRun.Timers.ToArray()) as TimerRun;
+            Assert.Equal("Kept", timer.TimerName);
+            Assert.Equal(new TimeSpan(1, 2, 3), TimeSpan.FromTicks(timer.GetTimerTicks()));
+            Assert.Null(TimerRun.ActiveTimer);
+            main.Dispose();
+        }
+    }
+}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -69,13 +70,10 @@ namespace DesktopTimer.Tests
             t.Interval = 100;
             t.Tick += delegate
             {
-                foreach (Form f in Application.OpenForms)
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
-                    if (f.Modal)
-                    {
-                        asked = true;
-                        f.DialogResult = answer;
-                    }
+                    asked = true;
+                    f.DialogResult = answer;
                 }
             };
             t.Start();

@@ -36,14 +36,14 @@ namespace DesktopTimer
             dtPickerFrom = InitializeDateTimePickerHost(ref dateTimePickerFromHost, 3);
             dtPickerTo = InitializeDateTimePickerHost(ref dateTimePickerToHost, 5);
 
-            dataGridLogs.DataSource = ds.Tables["GeneralLogs"];
-
             if (ds.Tables[0].Columns["Name"] == null)
             {
                 DataColumn cNewName = new DataColumn("Name");
                 cNewName.Expression = "Parent.Name";
                 ds.Tables[0].Columns.Add(cNewName);
             }
+
+            dataGridLogs.DataSource = ds.Tables["GeneralLogs"];
             dataGridLogs.Columns["Name"].DisplayIndex = 2;
 
             scaleToolStripComboBox.SelectedIndex = 0;

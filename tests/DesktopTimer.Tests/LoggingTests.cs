@@ -1,0 +1,66 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace DesktopTimer.Tests
+{
+    public class LoggingTests
+    {
+        [Fact]
+        public void EventsAreLoggedAndKeptTimersComeBackAfterExit()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+
+            Guid removedId = Guid.NewGuid(), keptId = Guid.NewGuid();
+            TimerRun.AddTimer(removedId, "Removed one", false, false, "", "made", "");
+            TimerRun removed = TimerRun.GetTimerById(removedId);
+            removed.StartTimer(false, "");
+            removed.StopTimer(false);
+            removed.RemoveTimer();
+            TimerRun.AddTimer(keptId, "Kept one", false, false, "", "", "");
+            TimerRun.GetTimerById(keptId).CalcTime = new TimeSpan(0, -2, -30, -15);
+
+            main.Show();
+            main.Close();
+
+            DataSet saved = new DataSet();
+            using (System.IO.FileStream file = System.IO.File.OpenRead(App.SaveDirectory + "//log.xml"))
+                saved.ReadXml(file);
+            DataRow[] rows = saved.Tables["GeneralLogs"].Select("Id = '" + removedId + "'");
+            Assert.Equal(new[] { "Created", "Started", "Stopped", "Removed" }, rows.Select(r => (string)r["Event"]).ToArray());
+            Assert.All(rows, r => Assert.Matches(new Regex(@"^\d+:\d+:\d+:\d+$"), (string)r["Elapsed"]));
+            Assert.Equal("made", rows[0]["Notes"]);
+
+            App.Reset(); // forget this run, keep nothing but the files
+            System.IO.Directory.CreateDirectory(App.SaveDirectory);
+            saved.WriteXml(App.SaveDirectory + "//log.xml");
+            App.Start().Dispose();
+
+            TimerRun kept = Assert.IsType<TimerRun>(Assert.Single(TimerRun.Timers.ToArray()));
+            Assert.Equal(keptId, kept.id);
+            Assert.Equal(new TimeSpan(2, 30, 15), TimeSpan.FromTicks(kept.GetTimerTicks()));
+        }
+
+        [Fact]
+        public void ElapsedCountsDaysHoursMinutesSeconds()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            DataSet ds = App.Field<DataSet>(main, "dataSetLogs");
+            Guid id = Guid.NewGuid();
+
+            Logging.CreateLog(id, "Long", 0, ds, "");
+            Logging.IdleLog(id, "Long", new TimeSpan(3, 4, 5, 6).Ticks, ds);
+
+            DataRow idle = ds.Tables["GeneralLogs"].Select("Id = '" + id + "'")[1];
+            Assert.Equal("Idle Activated", idle["Event"]);
+            Assert.Equal("3:4:5:6", idle["Elapsed"]);
+            Assert.Equal("", idle["Notes"]);
+            main.Dispose();
+        }
+    }
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DesktopTimer.Tests
+{
+    public class ServerLogTests
+    {
+        /// <summary>Takes each connection's message, one a line, as the Desktop Timer Server does.</summary>
+        static List<string> Listen(TcpListener listener)
+        {
+            List<string> lines = new List<string>();
+            Thread thread = new Thread(delegate ()
+            {
+                try
+                {
+                    while (true)
+                        using (TcpClient client = listener.AcceptTcpClient())
+                        using (StreamReader reader = new StreamReader(client.GetStream()))
+                            lock (lines)
+                                lines.Add(reader.ReadToEnd());
+                }
+                catch (SocketException)
+                {
+                }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            return lines;
+        }
+
+        [Fact]
+        public void TimerEventsGoToTheServerAtTheSetPort()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            List<string> lines = Listen(listener);
+            TimerRun.opts.Opt[25] = "True";
+            TimerRun.opts.Opt[26] = "127.0.0.1";
+            TimerRun.opts.Opt[27] = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            string who = SystemInformation.ComputerName + "," + SystemInformation.UserName;
+
+            Assert.True(ServerLog.Login());
+            Guid id = Guid.NewGuid();
+            TimerRun.AddTimer(id, "Served", false, false, "", "new", "");
+            TimerRun timer = TimerRun.GetTimerById(id);
+            timer.StartTimer(false, "");
+            timer.StopTimer(false);
+            timer.ResetTimer();
+            timer.RemoveTimer();
+
+            for (int i = 0; i < 100 && lines.Count < 6; i++)
+                Thread.Sleep(20);
+            lock (lines)
+                Assert.Equal(new[] { "login," + who, "create," + who + ",Served,0,new", "start," + who + ",Served,0,",
+                    "stop," + who + ",Served,0,", "reset," + who + ",Served,0,", "remove," + who + ",Served,0," },
+                    lines.ConvertAll(l => System.Text.RegularExpressions.Regex.Replace(l, ",Served,\\d+,", ",Served,0,")).ToArray());
+
+            // with the server gone, logging in fails
+            listener.Stop();
+            Assert.False(ServerLog.Login());
+            main.Dispose();
+        }
+    }
+}

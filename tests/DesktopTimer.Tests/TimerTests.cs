@@ -1,0 +1,167 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace DesktopTimer.Tests
+{
+    public class TimerTests
+    {
+        static TimerRun Add(string name, bool start)
+        {
+            Guid id = Guid.NewGuid();
+            TimerRun.AddTimer(id, name, start, false, "", "", "");
+            return TimerRun.GetTimerById(id);
+        }
+
+        static bool CanStart(TimerRun timer)
+        {
+            return timer.mMenu.Items[(int)ContextMenuStripNames.Start].Enabled;
+        }
+
+        static bool CanStop(TimerRun timer)
+        {
+            return timer.mMenu.Items[(int)ContextMenuStripNames.Stop].Enabled;
+        }
+
+        [Fact]
+        public void AddedTimersStartAsAskedAndJoinTheTimersMenu()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+
+            TimerRun stopped = Add("Stopped", false);
+            TimerRun running = Add("Running", true);
+
+            Assert.False(stopped.IsTimerOn());
+            Assert.True(CanStart(stopped) && !CanStop(stopped));
+            Assert.True(running.IsTimerOn());
+            Assert.True(!CanStart(running) && CanStop(running));
+            Assert.Same(running, TimerRun.ActiveTimer);
+            ToolStripMenuItem timersMenu = App.Field<ToolStripMenuItem>(main, "timersToolStripMenuItem");
+            Assert.True(timersMenu.Enabled);
+            Assert.Equal(new[] { "Stopped", "Running" }, timersMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+            Assert.Same(running.mMenu, ((ToolStripMenuItem)timersMenu.DropDownItems[1]).DropDown);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void StartStopResetAndRemove()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            TimerRun first = Add("First", true);
+            TimerRun second = Add("Second", false);
+
+            Assert.True(second.StartTimer(false, ""));
+            Assert.Same(second, TimerRun.ActiveTimer);
+            Assert.False(first.IsTimerOn());
+            Assert.True(CanStart(first) && !CanStop(first));
+            Assert.True(second.StopTimer(false));
+            Assert.Null(TimerRun.ActiveTimer);
+
+            first.CalcTime = TimeSpan.FromMinutes(-3);
+            first.ResetTimer();
+            Assert.Equal(0, first.GetTimerTicks());
+
+            ToolStripMenuItem timersMenu = App.Field<ToolStripMenuItem>(main, "timersToolStripMenuItem");
+            Assert.True(first.RemoveTimer());
+            Assert.DoesNotContain(first, TimerRun.Timers.ToArray());
+            Assert.Equal("Second", timersMenu.DropDownItems.Cast<ToolStripItem>().Single().Text);
+            Assert.True(second.RemoveTimer());
+            Assert.Empty(TimerRun.Timers);
+            Assert.False(timersMenu.Enabled);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void OnStartAsksOnlyWhenItsOptionSays()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            TimerRun first = Add("First", false);
+            TimerRun second = Add("Second", false);
+
+            // 1: only when another timer runs
+            TimerRun.opts.Opt[(int)OptionsEnum.AskStart] = 1;
+            Assert.False(App.Asks(() => first.StartTimer(false, ""), DialogResult.OK));
+            bool started = true;
+            Assert.True(App.Asks(() => started = second.StartTimer(false, ""), DialogResult.Cancel));
+            Assert.False(started);
+            Assert.Same(first, TimerRun.ActiveTimer);
+
+            // 2: always, unless the caller skips the check and no timer runs
+            first.StopTimer(true);
+            TimerRun.opts.Opt[(int)OptionsEnum.AskStart] = 2;
+            Assert.False(App.Asks(() => first.StartTimer(true, ""), DialogResult.OK));
+            first.StopTimer(true);
+            Assert.True(App.Asks(() => first.StartTimer(false, ""), DialogResult.OK));
+            Assert.True(first.IsTimerOn());
+            main.Dispose();
+        }
+
+        [Fact]
+        public void ConfirmationsKeepNotesAndDontAskAgain()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            TimerRun timer = Add("Asked", true);
+            TimerRun.opts.Opt[(int)OptionsEnum.AskStop] = 1;
+
+            System.Windows.Forms.Timer fill = new System.Windows.Forms.Timer();
+            fill.Interval = 50;
+            fill.Tick += delegate
+            {
+                FormConfirmation fc = Application.OpenForms.OfType<FormConfirmation>().FirstOrDefault();
+                if (fc != null)
+                {
+                    fc.textNotes.Text = "lunch";
+                    fc.checkShow.Checked = true;
+                }
+            };
+            fill.Start();
+            Assert.True(App.Asks(() => timer.StopTimer(false), DialogResult.OK));
+            fill.Dispose();
+
+            Assert.False(timer.IsTimerOn());
+            Assert.Equal(0, Convert.ToInt32(TimerRun.opts.Opt[(int)OptionsEnum.AskStop]));
+            System.Data.DataSet ds = App.Field<System.Data.DataSet>(main, "dataSetLogs");
+            Assert.Equal("lunch", ds.Tables["GeneralLogs"].Select("Event = 'Stopped'").Single()["Notes"]);
+            main.Dispose();
+        }
+
+        [Fact]
+        public void TimerWindowFollowsAndControlsItsTimer()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            TimerRun timer = Add("Shown", false);
+            timer.CalcTime = TimeSpan.FromSeconds(-75);
+
+            timer.ShowTimer();
+            FormTimer window = Application.OpenForms.OfType<FormTimer>().Single();
+            Button control = (Button)window.Controls["buttonControl"];
+            Label time = (Label)window.Controls["labelTime"];
+            Assert.Equal("Start", control.Text);
+
+            timer.StartTimer(false, "");
+            Assert.Equal("Stop", control.Text);
+            control.PerformClick();
+            Assert.False(timer.IsTimerOn());
+            Assert.Equal("Start", control.Text);
+            control.PerformClick();
+            Assert.True(timer.IsTimerOn());
+
+            ((Button)window.Controls["buttonReset"]).PerformClick();
+            Assert.Equal(0, timer.GetTimerTicks());
+            Assert.Equal("0 days 00:00:00", time.Text);
+            window.Close();
+            main.Dispose();
+        }
+    }
+}

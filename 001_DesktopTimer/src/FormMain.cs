@@ -986,7 +986,8 @@ namespace DesktopTimer
 				this.tnActive.Nodes.Remove(tnTemp);
 				tnTemp.ImageIndex = (int)TimerRun.imageIndexValues.CLOCK_SMALL;
 				tnTemp.SelectedImageIndex = (int)TimerRun.imageIndexValues.CLOCK_SMALL;
-				this.tnInactive.Nodes.Insert(e.PreviousActiveTimersIndex, tnTemp);
+				if(!this.tnInactive.Nodes.Contains(tnTemp)) // a started timer's stop has moved the previous one already
+					this.tnInactive.Nodes.Insert(e.PreviousActiveTimersIndex, tnTemp);
 			    
 				this.notifyIconActive.Visible = false;
 			}

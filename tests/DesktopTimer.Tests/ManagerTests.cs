@@ -21,11 +21,16 @@ namespace DesktopTimer.Tests
             TimerRun.AddTimer(Guid.NewGuid(), "Idle", false, false, "", "", "");
             TimerRun.AddTimer(Guid.NewGuid(), "Busy", true, false, "", "", "");
 
+            // starting a timer while another runs moves each once
+            TimerRun.Timers.Cast<TimerRun>().First().StartTimer(false, "");
+            Assert.Single(App.Field<TreeNode>(main, "tnActive").Nodes);
+            Assert.Single(App.Field<TreeNode>(main, "tnInactive").Nodes);
+
             main.ShowManager();
             FormManager manager = Application.OpenForms.OfType<FormManager>().Single();
             TreeView tree = (TreeView)manager.Controls["treeTimers"];
             Assert.Equal(new[] { "All(2)", "Active(1)", "Inactive(1)" }, Show(tree.Nodes));
-            Assert.StartsWith("Busy     [", tree.Nodes[1].Nodes[0].Text);
+            Assert.StartsWith("Idle     [", tree.Nodes[1].Nodes[0].Text);
             Assert.Equal((int)TimerRun.imageIndexValues.CLOCK_ACTIVE, tree.Nodes[1].Nodes[0].ImageIndex);
 
             TimerRun.ActiveTimer.StopTimer(false);

@@ -889,6 +889,8 @@ namespace DesktopTimer
 				string s = ex.Message;
 			}
 			tnAll.Nodes[e.timersIndex].Remove();
+			foreach(TreeNode tn in tnAll.Nodes) //the copies keep the index of their node under All
+				((TreeNode)tn.Tag).Tag = tn.Index;
 		}
 
 		private void timer_InactiveTimeOut(object sender, EventArgs e)

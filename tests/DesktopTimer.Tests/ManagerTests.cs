@@ -46,6 +46,12 @@ namespace DesktopTimer.Tests
             main.ShowManager();
             tree = (TreeView)Application.OpenForms.OfType<FormManager>().Single().Controls["treeTimers"];
             Assert.Equal(new[] { "All(2)", "Inactive(2)" }, Show(tree.Nodes));
+
+            // after a removal, each copy under Active or Inactive still names its timer's index
+            TimerRun.Timers.Cast<TimerRun>().First().RemoveTimer();
+            TreeNode inactive = tree.Nodes[1];
+            Assert.Equal(new[] { "Busy" }, TimerRun.Timers.Cast<TimerRun>().Select(t => t.TimerName).ToArray());
+            Assert.Equal(0, (int)inactive.Nodes[0].Tag);
             options.Dispose();
             main.Dispose();
         }

@@ -139,7 +139,16 @@ namespace DesktopTimer
 			// a node under All stands at its own index; its copy under Active or Inactive holds that index in its Tag
 			int i = e.Node.Parent == roots[0] ? e.Node.Index : (int)e.Node.Tag;
 			treeTimers.SelectedNode = e.Node;
-			((ToolStripMenuItem)timersMenu.DropDownItems[i]).DropDown.Show(treeTimers, e.Location);
+			ToolStripDropDown menu = ((ToolStripMenuItem)timersMenu.DropDownItems[i]).DropDown;
+			// shown apart from the tray menu that owns it, the menu closes itself when an item is clicked
+			menu.ItemClicked -= new ToolStripItemClickedEventHandler(this.menu_ItemClicked);
+			menu.ItemClicked += new ToolStripItemClickedEventHandler(this.menu_ItemClicked);
+			menu.Show(treeTimers, e.Location);
+		}
+
+		private void menu_ItemClicked(object sender, ToolStripItemClickedEventArgs e)
+		{
+			((ToolStripDropDown)sender).Close();
 		}
 
 		private void buttonAdd_Click(object sender, EventArgs e)

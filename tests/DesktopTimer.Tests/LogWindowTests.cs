@@ -44,6 +44,8 @@ namespace DesktopTimer.Tests
             log.Show();
             ToolStripDropDownButton timers = App.Field<ToolStripDropDownButton>(log, "timerToolStripDropDownButton");
             Assert.Equal(6, Grid(log).Length);
+            DataGridView grid = App.Field<DataGridView>(log, "dataGridLogs");
+            Assert.False(grid.Columns["Id"].Visible);
 
             timers.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "Hidden").PerformClick();
             App.Field<ToolStripMenuItem>(log, "createdToolStripMenuItem").PerformClick();

@@ -44,7 +44,7 @@ namespace DesktopTimer.Tests
             listener.Start();
             List<string> lines = Listen(listener);
             TimerRun.opts.Opt[25] = "True";
-            TimerRun.opts.Opt[26] = "127.0.0.1";
+            TimerRun.opts.Opt[26] = "127.000.000.001"; // as the Preferences window writes it
             TimerRun.opts.Opt[27] = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
             string who = SystemInformation.ComputerName + "," + SystemInformation.UserName;
 

@@ -43,6 +43,8 @@ namespace DesktopTimer
                 ds.Tables[0].Columns.Add(cNewName);
             }
 
+            // Mono's DataGridView makes its columns anew when its handle is created: create it before they are set up
+            IntPtr gridHandle = dataGridLogs.Handle;
             dataGridLogs.DataSource = ds.Tables["GeneralLogs"];
             dataGridLogs.Columns["Name"].DisplayIndex = 2;
 
@@ -336,7 +338,7 @@ namespace DesktopTimer
                     int index = 0;
                     foreach (DataGridViewColumn dataGridViewColumn in dataGridLogs.Columns)
                     {
-                        if (dataGridViewColumn.Displayed)
+                        if (dataGridViewColumn.Visible)
                         {
                             files.Append("," + dataGridViewColumn.HeaderText);
                             indexes.Add(index);
@@ -460,7 +462,7 @@ namespace DesktopTimer
                         h.Indent++;
                         foreach (DataGridViewColumn dataGridViewColumn in dataGridLogs.Columns)
                         {
-                            if (dataGridViewColumn.Displayed)
+                            if (dataGridViewColumn.Visible)
                             {
                                 h.WriteFullBeginTag("TD");
                                 h.Write(dataGridViewColumn.HeaderText);

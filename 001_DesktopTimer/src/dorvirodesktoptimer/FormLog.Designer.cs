@@ -271,7 +271,6 @@
             // 
             this.toolStripMenuItem3.Name = "toolStripMenuItem3";
             this.toolStripMenuItem3.Size = new System.Drawing.Size(112, 6);
-            this.toolStripMenuItem3.Visible = false;
             // 
             // imageToolStripMenuItem
             // 
@@ -280,7 +279,6 @@
             this.imageToolStripMenuItem.Name = "imageToolStripMenuItem";
             this.imageToolStripMenuItem.Size = new System.Drawing.Size(115, 22);
             this.imageToolStripMenuItem.Text = "Image";
-            this.imageToolStripMenuItem.Visible = false;
             this.imageToolStripMenuItem.Click += new System.EventHandler(this.imageToolStripMenuItem_Click);
             // 
             // toolStripMenuItem1
@@ -750,7 +748,6 @@
             this.imageToolStripButton.Name = "imageToolStripButton";
             this.imageToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.imageToolStripButton.Text = "Export Chart Image";
-            this.imageToolStripButton.Visible = false;
             this.imageToolStripButton.Click += new System.EventHandler(this.imageToolStripButton_Click);
             // 
             // toolStripSeparator1

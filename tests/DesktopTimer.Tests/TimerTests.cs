@@ -47,6 +47,48 @@ namespace DesktopTimer.Tests
         }
 
         [Fact]
+        public void OnCreateNewAsksAndKeepsTheAnswer()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            string name = "";
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                {
+                    FormAdd add = f as FormAdd;
+                    FormNewConfirmation confirm = f as FormNewConfirmation;
+                    if (add != null)
+                    {
+                        add.textName.Text = name;
+                        add.DialogResult = DialogResult.OK;
+                    }
+                    else if (confirm != null)
+                    {
+                        confirm.checkShow.Checked = true;
+                        confirm.DialogResult = DialogResult.No;
+                    }
+                }
+            };
+            answer.Start();
+
+            TimerRun.opts.Opt[1] = 2; // ask
+            name = "Asked";
+            main.AddTimer();
+            name = "Not asked";
+            main.AddTimer();
+            answer.Dispose();
+
+            Assert.Equal(new[] { "Asked", "Not asked" }, TimerRun.Timers.Cast<TimerRun>().Select(t => t.TimerName).ToArray());
+            Assert.Null(TimerRun.ActiveTimer);
+            Assert.Equal(1, Convert.ToInt32(TimerRun.opts.Opt[1]));
+            main.Dispose();
+        }
+
+        [Fact]
         public void StartStopResetAndRemove()
         {
             App.Reset();

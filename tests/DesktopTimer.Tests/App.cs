@@ -18,6 +18,30 @@ namespace DesktopTimer.Tests
     {
         public static readonly string SaveDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Desktop Timer";
 
+        /// <summary>
+        /// Mono's Windows Forms sets up its X11 driver, fonts and modal loops on first use. FormMain first uses them on
+        /// two threads at once (the splash has a thread of its own), which crashed a test host once: set them up here,
+        /// one thread after the other, before the first FormMain.
+        /// </summary>
+        static App()
+        {
+            Thread thread = new Thread(delegate ()
+            {
+                Form dialog = new Form();
+                dialog.Controls.Add(new Label { Text = "dialog" });
+                dialog.Shown += delegate { dialog.Close(); };
+                dialog.ShowDialog();
+                dialog.Dispose();
+            });
+            thread.Start();
+            thread.Join();
+            Form form = new Form();
+            form.Controls.Add(new Label { Text = "window" });
+            form.Show();
+            Pump(100);
+            form.Dispose();
+        }
+
         public static FormMain Start()
         {
             FormMain main = new FormMain();

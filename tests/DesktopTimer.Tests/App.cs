@@ -45,7 +45,11 @@ namespace DesktopTimer.Tests
         public static FormMain Start()
         {
             FormMain main = new FormMain();
-            Pump(1500); // the splash fades out
+            // the splash fades out, then its timer stops and it closes
+            System.Windows.Forms.Timer fade = Field<System.Windows.Forms.Timer>(Field<FormSplash>(main, "fSplash"), "timerClose");
+            for (DateTime end = DateTime.Now.AddSeconds(20); fade.Enabled && DateTime.Now < end; )
+                Pump(50);
+            Pump(200);
             return main;
         }
 

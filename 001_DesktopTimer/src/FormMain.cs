@@ -181,6 +181,9 @@ namespace DesktopTimer
 				{
 					components.Dispose();
 				}
+				// Mono's NotifyIcon does not join the container it is given: left to its finalizer, it calls X11 while the runtime shuts down
+				notifyIcon.Dispose();
+				notifyIconActive.Dispose();
 			}
 			base.Dispose( disposing );
 		}

@@ -45,10 +45,14 @@ namespace DesktopTimer.Tests
         public static FormMain Start()
         {
             FormMain main = new FormMain();
-            // the splash fades out, then its timer stops and it closes
-            System.Windows.Forms.Timer fade = Field<System.Windows.Forms.Timer>(Field<FormSplash>(main, "fSplash"), "timerClose");
-            for (DateTime end = DateTime.Now.AddSeconds(20); fade.Enabled && DateTime.Now < end; )
-                Pump(50);
+            // Mono's X11 driver is not safe with two threads taking events at once (it threw "Collection was modified"
+            // in Hwnd.AddInvalidArea at a start): rather than fade the splash out from this thread, as the program does,
+            // close it on its own thread while this one waits
+            FormSplash splash = Field<FormSplash>(main, "fSplash");
+            Field<System.Windows.Forms.Timer>(splash, "timerClose").Stop();
+            for (DateTime end = DateTime.Now.AddSeconds(20); !splash.IsHandleCreated && DateTime.Now < end; )
+                Thread.Sleep(10);
+            splash.Invoke(new MethodInvoker(splash.Close));
             Pump(200);
             return main;
         }

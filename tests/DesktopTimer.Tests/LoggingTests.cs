@@ -24,8 +24,13 @@ namespace DesktopTimer.Tests
             TimerRun.AddTimer(keptId, "Kept one", false, false, "", "", "");
             TimerRun.GetTimerById(keptId).CalcTime = new TimeSpan(0, -2, -30, -15);
 
+            int iconsDisposed = 0;
+            foreach (string icon in new[] { "notifyIcon", "notifyIconActive" })
+                App.Field<System.Windows.Forms.NotifyIcon>(main, icon).Disposed += delegate { iconsDisposed++; };
             main.Show();
             main.Close();
+            // the tray icons go with it: left to their finalizers, Mono's icons call X11 while the runtime shuts down
+            Assert.Equal(2, iconsDisposed);
 
             DataSet saved = new DataSet();
             using (System.IO.FileStream file = System.IO.File.OpenRead(App.SaveDirectory + "//log.xml"))

@@ -20,8 +20,8 @@ namespace DesktopTimer.Tests
 
         /// <summary>
         /// Mono's Windows Forms sets up its X11 driver, fonts and modal loops on first use. FormMain first uses them on
-        /// two threads at once (the splash has a thread of its own), which crashed a test host once: set them up here,
-        /// one thread after the other, before the first FormMain.
+        /// two threads at once (the splash has a thread of its own), and a CI test host once crashed in its first test
+        /// with the splash's thread running: set them up here, one thread after the other, before the first FormMain.
         /// </summary>
         static App()
         {

@@ -97,6 +97,12 @@ namespace DesktopTimer.Tests
         /// <summary>Runs the action, answering each modal dialog it shows; tells whether it showed one.</summary>
         public static bool Asks(Action action, DialogResult answer)
         {
+            return Answering(action, f => f.DialogResult = answer);
+        }
+
+        /// <summary>Runs the action, handing each modal dialog it shows to answer; tells whether it showed one.</summary>
+        public static bool Answering(Action action, Action<Form> answer)
+        {
             bool asked = false;
             System.Windows.Forms.Timer t = new System.Windows.Forms.Timer();
             t.Interval = 100;
@@ -105,7 +111,7 @@ namespace DesktopTimer.Tests
                 foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
                 {
                     asked = true;
-                    f.DialogResult = answer;
+                    answer(f);
                 }
             };
             t.Start();

@@ -5,7 +5,6 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Dorviro;
 using Xunit;
 
 namespace DesktopTimer.Tests
@@ -68,21 +67,12 @@ namespace DesktopTimer.Tests
             log.Show();
             ToolStripDropDownButton timers = App.Field<ToolStripDropDownButton>(log, "timerToolStripDropDownButton");
 
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-            answer.Interval = 100;
-            answer.Tick += delegate
+            App.Answering(timers.DropDownItems["addRemoveTimerToolStripItem"].PerformClick, delegate (Form f)
             {
-                FormLogTimer chooser = Application.OpenForms.OfType<FormLogTimer>().FirstOrDefault();
-                if (chooser != null)
-                {
-                    CheckedListBox list = (CheckedListBox)chooser.Controls["checkedListTimers"];
-                    list.SetItemChecked(list.Items.IndexOf("Hidden"), false);
-                    ((Button)chooser.Controls["buttonOk"]).PerformClick();
-                }
-            };
-            answer.Start();
-            timers.DropDownItems["addRemoveTimerToolStripItem"].PerformClick();
-            answer.Dispose();
+                CheckedListBox list = (CheckedListBox)f.Controls["checkedListTimers"];
+                list.SetItemChecked(list.Items.IndexOf("Hidden"), false);
+                ((Button)f.Controls["buttonOk"]).PerformClick();
+            });
 
             Assert.Equal("False", ds.Tables["Timers"].Rows.Find(hidden)["ShowInLog"]);
             Assert.Equal(new[] { "Shown" }, timers.DropDownItems.Cast<ToolStripItem>().Skip(2).Select(i => i.Text).ToArray());

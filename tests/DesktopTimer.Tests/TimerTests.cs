@@ -53,34 +53,27 @@ namespace DesktopTimer.Tests
             FormMain main = App.Start();
             App.ActAtOnce();
             string name = "";
-            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
-            answer.Interval = 100;
-            answer.Tick += delegate
+            Action<Form> answer = delegate (Form f)
             {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
+                FormAdd add = f as FormAdd;
+                FormNewConfirmation confirm = f as FormNewConfirmation;
+                if (add != null)
                 {
-                    FormAdd add = f as FormAdd;
-                    FormNewConfirmation confirm = f as FormNewConfirmation;
-                    if (add != null)
-                    {
-                        add.textName.Text = name;
-                        add.DialogResult = DialogResult.OK;
-                    }
-                    else if (confirm != null)
-                    {
-                        confirm.checkShow.Checked = true;
-                        confirm.DialogResult = DialogResult.No;
-                    }
+                    add.textName.Text = name;
+                    add.DialogResult = DialogResult.OK;
+                }
+                else if (confirm != null)
+                {
+                    confirm.checkShow.Checked = true;
+                    confirm.DialogResult = DialogResult.No;
                 }
             };
-            answer.Start();
 
             TimerRun.opts.Opt[1] = 2; // ask
             name = "Asked";
-            main.AddTimer();
+            App.Answering(main.AddTimer, answer);
             name = "Not asked";
-            main.AddTimer();
-            answer.Dispose();
+            App.Answering(main.AddTimer, answer);
 
             Assert.Equal(new[] { "Asked", "Not asked" }, TimerRun.Timers.Cast<TimerRun>().Select(t => t.TimerName).ToArray());
             Assert.Null(TimerRun.ActiveTimer);
@@ -154,20 +147,13 @@ namespace DesktopTimer.Tests
             TimerRun timer = Add("Asked", true);
             TimerRun.opts.Opt[(int)OptionsEnum.AskStop] = 1;
 
-            System.Windows.Forms.Timer fill = new System.Windows.Forms.Timer();
-            fill.Interval = 50;
-            fill.Tick += delegate
+            Assert.True(App.Answering(() => timer.StopTimer(false), delegate (Form f)
             {
-                FormConfirmation fc = Application.OpenForms.OfType<FormConfirmation>().FirstOrDefault();
-                if (fc != null)
-                {
-                    fc.textNotes.Text = "lunch";
-                    fc.checkShow.Checked = true;
-                }
-            };
-            fill.Start();
-            Assert.True(App.Asks(() => timer.StopTimer(false), DialogResult.OK));
-            fill.Dispose();
+                FormConfirmation fc = (FormConfirmation)f;
+                fc.textNotes.Text = "lunch";
+                fc.checkShow.Checked = true;
+                fc.DialogResult = DialogResult.OK;
+            }));
 
             Assert.False(timer.IsTimerOn());
             Assert.Equal(0, Convert.ToInt32(TimerRun.opts.Opt[(int)OptionsEnum.AskStop]));

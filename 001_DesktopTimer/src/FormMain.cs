@@ -1200,7 +1200,11 @@ namespace DesktopTimer
 
 		private void contentsToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			System.Diagnostics.Process.Start("http://www.vendor.example/desktop-timer.html?app");
+			// Mono cannot open a URL by itself: the desktop's xdg-open hands it to the browser
+			if (Environment.OSVersion.Platform == PlatformID.Unix)
+				System.Diagnostics.Process.Start("xdg-open", "http://www.vendor.example/desktop-timer.html?app");
+			else
+				System.Diagnostics.Process.Start("http://www.vendor.example/desktop-timer.html?app");
 		}
 	}
 }

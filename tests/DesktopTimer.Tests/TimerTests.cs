@@ -191,5 +191,34 @@ namespace DesktopTimer.Tests
             window.Close();
             main.Dispose();
         }
+
+        [Fact]
+        public void RenameOnOkRenamesTheMenuItemAndTheLogsTimer()
+        {
+            App.Reset();
+            FormMain main = App.Start();
+            App.ActAtOnce();
+            TimerRun kept = Add("Kept", false);
+            TimerRun renamed = Add("Old", false);
+            string name = "";
+            Action<Form> answer = delegate (Form f)
+            {
+                ((FormRename)f).txtName.Text = name;
+                f.DialogResult = name == "New" ? DialogResult.OK : DialogResult.Cancel;
+            };
+
+            name = "New";
+            Assert.True(App.Answering(renamed.RenameTimerShow, answer));
+            name = "Cancelled";
+            Assert.True(App.Answering(kept.RenameTimerShow, answer));
+
+            ToolStripMenuItem timersMenu = App.Field<ToolStripMenuItem>(main, "timersToolStripMenuItem");
+            Assert.Equal(new[] { "Kept", "New" }, timersMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());
+            System.Data.DataTable timers = App.Field<System.Data.DataSet>(main, "dataSetLogs").Tables["Timers"];
+            Assert.Equal("New", timers.Rows.Find(renamed.id)["Name"]);
+            Assert.Equal("Kept", timers.Rows.Find(kept.id)["Name"]);
+            Assert.Equal("Kept", kept.TimerName);
+            main.Dispose();
+        }
     }
 }

@@ -200,17 +200,14 @@ namespace DesktopTimer.Tests
             App.ActAtOnce();
             TimerRun kept = Add("Kept", false);
             TimerRun renamed = Add("Old", false);
-            string name = "";
-            Action<Form> answer = delegate (Form f)
+            Func<string, DialogResult, Action<Form>> answer = (name, result) => delegate (Form f)
             {
                 ((FormRename)f).txtName.Text = name;
-                f.DialogResult = name == "New" ? DialogResult.OK : DialogResult.Cancel;
+                f.DialogResult = result;
             };
 
-            name = "New";
-            Assert.True(App.Answering(renamed.RenameTimerShow, answer));
-            name = "Cancelled";
-            Assert.True(App.Answering(kept.RenameTimerShow, answer));
+            Assert.True(App.Answering(renamed.RenameTimerShow, answer("New", DialogResult.OK)));
+            Assert.True(App.Answering(kept.RenameTimerShow, answer("Cancelled", DialogResult.Cancel)));
 
             ToolStripMenuItem timersMenu = App.Field<ToolStripMenuItem>(main, "timersToolStripMenuItem");
             Assert.Equal(new[] { "Kept", "New" }, timersMenu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray());

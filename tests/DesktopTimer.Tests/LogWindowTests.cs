@@ -2,8 +2,10 @@ using System;
 using System.Data;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -56,6 +58,43 @@ namespace DesktopTimer.Tests
                 Assert.True(chart.Width >= 400 && chart.RawFormat.Equals(ImageFormat.Png));
             File.Delete(path);
             log.Close();
+        }
+
+        [Fact]
+        public void ChartDrawsBeforeItsDataAndMarksMidnightInEachCulture()
+        {
+            string path = Path.GetTempFileName();
+            new ChartGantt().ExportImage(path, ImageFormat.Png); // no data yet: nothing to draw
+
+            DataTable logs = new DataTable();
+            logs.Columns.Add("Id", typeof(Guid));
+            logs.Columns.Add("Date", typeof(DateTime));
+            foreach (string column in new[] { "Name", "Event", "Elapsed" })
+                logs.Columns.Add(column);
+            Guid id = Guid.NewGuid();
+            logs.Rows.Add(id, DateTime.Today.AddMinutes(-10), "Night", "Started", "0:0:0:0");
+            logs.Rows.Add(id, DateTime.Today.AddMinutes(10), "Night", "Stopped", "0:0:20:0");
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                // dates with dots, times with AM and PM
+                foreach (string name in new[] { "de-DE", "en-US" })
+                {
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo(name);
+                    ChartGantt chart = new ChartGantt();
+                    chart.SetDataSet(logs.DefaultView);
+                    chart.ExportImage(path, ImageFormat.Png);
+                    // midnight's tick and the new day's date are drawn in red
+                    using (Bitmap image = new Bitmap(path))
+                        Assert.True(Enumerable.Range(0, image.Width).Any(x => Enumerable.Range(0, image.Height)
+                            .Any(y => image.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())), name);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+                File.Delete(path);
+            }
         }
 
         [Fact]

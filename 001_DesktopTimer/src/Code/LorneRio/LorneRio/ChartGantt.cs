@@ -182,8 +182,8 @@ namespace DesktopTimer
 
         static StringFormat nameFormat = new StringFormat(StringFormatFlags.MeasureTrailingSpaces);
 
-        private DateTime StartDate = DateTime.Now;
-        private DateTime EndDate = DateTime.Now;
+        private DateTime StartDate = DateTime.MinValue;
+        private DateTime EndDate = DateTime.MinValue;
 
         bool _showLegend;
 
@@ -778,10 +778,9 @@ namespace DesktopTimer
                 SetOffset(ref xGridPoint2, gridXTickGap, 0);
 
                 string staForOne = GetTickTime((int)c + a).ToShortTimeString();
-                string[] staForFull = GetTickTime((int)c + a).ToShortDateString().Split('/');
-                string staFullString = staForFull[0] + "/" + staForFull[1] + "/" + staForFull[2].Substring(2, 2);
+                string staFullString = GetTickTime((int)c + a).ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy"));
 
-                if (staForOne == "00:00")
+                if (staForOne == DateTime.Today.ToShortTimeString())
                 {
                     g.DrawLine(tickPenDay, tickXScalePoint, t3XScalePoint);
                 }
@@ -793,7 +792,7 @@ namespace DesktopTimer
                 int strWidth = 0;
                 PointF strPoint = PointF.Empty;
 
-                if (staForOne == "00:00")
+                if (staForOne == DateTime.Today.ToShortTimeString())
                 {
                     strWidth = MeasureDisplayStringWidth(g, staFullString, this.Font, nameFormat);
                 }
@@ -806,7 +805,7 @@ namespace DesktopTimer
 
                 if (lastDrawStaPos <= strPoint.X)
                 {
-                    if (staForOne == "00:00")
+                    if (staForOne == DateTime.Today.ToShortTimeString())
                     {
                         g.DrawString(staFullString, this.Font, Brushes.Red, strPoint);
                     }

@@ -24,6 +24,12 @@ namespace DesktopTimer.Tests
             return timer.mMenu.Items[(int)ContextMenuStripNames.Stop].Enabled;
         }
 
+        /// <summary>The "no active timer" warning's own timer, or the time it last counted from.</summary>
+        static System.Reflection.FieldInfo Idle(string name)
+        {
+            return typeof(TimerRun).GetField(name, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+        }
+
         [Fact]
         public void AddedTimersStartAsAskedAndJoinTheTimersMenu()
         {
@@ -94,8 +100,14 @@ namespace DesktopTimer.Tests
             Assert.Same(second, TimerRun.ActiveTimer);
             Assert.False(first.IsTimerOn());
             Assert.True(CanStart(first) && !CanStop(first));
+            // a run longer than the "no active timer" warning's 6 minutes: the warning counts from the stop
+            Idle("TimeStartIdle").SetValue(null, DateTime.Now.AddMinutes(-30));
+            int warnings = 0;
+            TimerRun.OnInactiveTimeout += delegate { warnings++; };
             Assert.True(second.StopTimer(false));
             Assert.Null(TimerRun.ActiveTimer);
+            App.Pump(300);
+            Assert.Equal(0, warnings);
 
             first.CalcTime = TimeSpan.FromMinutes(-3);
             first.ResetTimer();
@@ -105,9 +117,13 @@ namespace DesktopTimer.Tests
             Assert.True(first.RemoveTimer());
             Assert.DoesNotContain(first, TimerRun.Timers.ToArray());
             Assert.Equal("Second", timersMenu.DropDownItems.Cast<ToolStripItem>().Single().Text);
+            // removed while it runs, a timer stops, and the warning counts again
+            Assert.True(second.StartTimer(false, ""));
             Assert.True(second.RemoveTimer());
             Assert.Empty(TimerRun.Timers);
             Assert.False(timersMenu.Enabled);
+            Assert.False(second.IsTimerOn() || App.Field<Timer>(second, "timer").Enabled);
+            Assert.True(((Timer)Idle("timerIdle").GetValue(null)).Enabled);
             main.Dispose();
         }
 

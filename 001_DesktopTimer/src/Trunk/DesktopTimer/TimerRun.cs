@@ -568,8 +568,11 @@ namespace DesktopTimer
                 e3.PreviousActiveTimersIndex= -1;
                 e3.name = this.TitleName;
                 ActiveTimer = null;
+                timer.Enabled = false;
+                TimerOn = false;
 
                 OnActiveTimerChange(this, e3);
+                CheckIdleTimer();
             }
             return true;
 
@@ -593,6 +596,7 @@ namespace DesktopTimer
             else if (Convert.ToBoolean(opts.Opt[(int)OptionsEnum.ProduceInactiveWarn]) && ActiveTimer == null)
             {
                 CalcIdleTime = TimeSpan.Zero;
+                TimeStartIdle = DateTime.Now;
                 timerIdle.Enabled = true;
 
             }

@@ -48,6 +48,19 @@ namespace DesktopTimer.Tests
             TimerRun kept = Assert.IsType<TimerRun>(Assert.Single(TimerRun.Timers.ToArray()));
             Assert.Equal(keptId, kept.id);
             Assert.Equal(new TimeSpan(2, 30, 15), TimeSpan.FromTicks(kept.GetTimerTicks()));
+
+            // the timers' own file keeps a name with a comma and letters beyond ASCII
+            kept.TimerName = "Café, bar";
+            string path = System.IO.Path.GetTempFileName();
+            TimerRun.SaveTimerToFile(path);
+            App.Reset();
+            main = App.Start();
+            TimerRun.LoadTimerFromFile(path);
+            System.IO.File.Delete(path);
+            kept = Assert.IsType<TimerRun>(Assert.Single(TimerRun.Timers.ToArray()));
+            Assert.Equal("Café, bar", kept.TimerName);
+            Assert.Equal(new TimeSpan(2, 30, 15), TimeSpan.FromTicks(kept.GetTimerTicks()));
+            main.Dispose();
         }
 
         [Fact]

@@ -612,7 +612,7 @@ namespace DesktopTimer
 
         public static void SaveTimerToFile(string path)
         {
-            System.IO.StreamWriter sw = new System.IO.StreamWriter(path, false, Encoding.ASCII);
+            System.IO.StreamWriter sw = new System.IO.StreamWriter(path, false, Encoding.UTF8);
             foreach (TimerRun tr in Timers)
             {
                 sw.WriteLine(tr.id + "," + tr.TimerName + "," + tr.CalcTime);
@@ -639,13 +639,13 @@ namespace DesktopTimer
                 return;
             }
 
-            System.IO.StreamReader sr = new System.IO.StreamReader(path, Encoding.ASCII);
+            System.IO.StreamReader sr = new System.IO.StreamReader(path, Encoding.UTF8);
 
             string line = string.Empty;
             while ((line = sr.ReadLine()) != null)
             {
                 string[] lineParts = line.Split(',');
-                AddTimer(new Guid(lineParts[0]), lineParts[1], false, true, lineParts[2], "", "");
+                AddTimer(new Guid(lineParts[0]), string.Join(",", lineParts, 1, lineParts.Length - 2), false, true, lineParts[lineParts.Length - 1], "", "");
             }
             sr.Close();
 

@@ -60,6 +60,43 @@ namespace DesktopTimer.Tests
             log.Close();
         }
 
+        /// <summary>Exports through the menu item, naming the file in Mono's save dialog and letting it be created.</summary>
+        static string Export(FormLog log, string item, string path)
+        {
+            bool named = false;
+            App.Answering(App.Field<ToolStripMenuItem>(log, item).PerformClick, delegate (Form f)
+            {
+                Control[] controls = f.Controls.Cast<Control>().SelectMany(c => c.Controls.Cast<Control>().Prepend(c)).ToArray();
+                Button save = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save");
+                if (save == null)
+                    f.DialogResult = DialogResult.OK; // "does not exist. Do you want to create it?"
+                else if (!named)
+                {
+                    named = true;
+                    controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                    f.BeginInvoke(new MethodInvoker(save.PerformClick)); // its prompt comes after this answer
+                }
+            });
+            string text = File.ReadAllText(path);
+            File.Delete(path);
+            return text;
+        }
+
+        [Fact]
+        public void ExportsKeepEachNoteInItsOwnField()
+        {
+            Guid shown, hidden;
+            DataSet ds = Filled(out shown, out hidden);
+            ds.Tables["GeneralLogs"].Rows[0]["Notes"] = "late, \"stuck\" <home>";
+            FormLog log = new FormLog(ds);
+            log.Show();
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+
+            Assert.Contains(",\"late, \"\"stuck\"\" <home>\",", Export(log, "csvToolStripMenuItem", path + ".csv"));
+            Assert.Contains("<TD>late, &quot;stuck&quot; &lt;home&gt;</TD>", Export(log, "htmlToolStripMenuItem", path + ".htm"));
+            log.Close();
+        }
+
         [Fact]
         public void ChartDrawsBeforeItsDataAndMarksMidnightInEachCulture()
         {

@@ -76,5 +76,17 @@ namespace DesktopTimer
 			log["Notes"] = notes;
 			ds.Tables["GeneralLogs"].Rows.Add(log);
 		}
+
+		/// <summary>
+		/// A field of a comma-separated record (the CSV export, the server's messages): quoted, with its quotes
+		/// doubled, when it holds a comma, a quote or a line break.
+		/// </summary>
+		public static string CsvField(object value)
+		{
+			string field = Convert.ToString(value);
+			if (field.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) == -1)
+				return field;
+			return "\"" + field.Replace("\"", "\"\"") + "\"";
+		}
 	}
 }

@@ -355,7 +355,7 @@ namespace DesktopTimer
                         for (int j = 0; j < indexes.Count; j++)
                         {
                             row.Append(@",");
-                            row.Append(dataGridLogs[(int)indexes[j], i].FormattedValue);
+                            row.Append(Logging.CsvField(dataGridLogs[(int)indexes[j], i].FormattedValue));
                         }
                         row.Remove(0, 1);
                         files.Append(row.ToString() + Environment.NewLine);
@@ -435,7 +435,7 @@ namespace DesktopTimer
                         h.WriteLine();
                         h.WriteBeginTag("META");
                         h.WriteAttribute("http-equiv", "Content-Type");
-                        h.WriteAttribute("content", "text/html; charset=iso-8859-1");
+                        h.WriteAttribute("content", "text/html; charset=utf-8");
                         h.Write('>');
                         h.WriteLine();
                         h.WriteLine();
@@ -490,7 +490,7 @@ namespace DesktopTimer
                             for (int j = 0; j < indexes.Count; j++)
                             {
                                 h.WriteFullBeginTag("TD");
-                                h.Write(dataGridLogs[(int)indexes[j], i].FormattedValue);
+                                h.WriteEncodedText(Convert.ToString(dataGridLogs[(int)indexes[j], i].FormattedValue));
                                 h.WriteEndTag("TD");
                                 h.WriteLine();
                             }

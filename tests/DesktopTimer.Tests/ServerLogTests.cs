@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
@@ -63,6 +64,19 @@ namespace DesktopTimer.Tests
                 Assert.Equal(new[] { "login," + who, "create," + who + ",Served,0,new", "start," + who + ",Served,0,",
                     "stop," + who + ",Served,0,", "reset," + who + ",Served,0,", "remove," + who + ",Served,0," },
                     lines.ConvertAll(l => System.Text.RegularExpressions.Regex.Replace(l, ",Served,\\d+,", ",Served,0,")).ToArray());
+
+            // a name or notes with commas, quotes or letters beyond ASCII stay one field each
+            TimerRun.AddTimer(Guid.NewGuid(), "Café, bar", false, false, "", "said \"hi\"", "");
+            // turned off in Preferences, the server is logged out of and hears no more
+            FormOptions options = new FormOptions(TimerRun.opts);
+            options.checkServer.Checked = false;
+            TimerRun.opts.SaveOptionsForm(options);
+            options.Dispose();
+            TimerRun.AddTimer(Guid.NewGuid(), "Unheard", false, false, "", "", "");
+            for (int i = 0; i < 50 && lines.Count < 9; i++)
+                Thread.Sleep(20);
+            lock (lines)
+                Assert.Equal(new[] { "create," + who + ",\"Café, bar\",0,\"said \"\"hi\"\"\"", "logout," + who }, lines.Skip(6).ToArray());
 
             // with the server gone, logging in fails
             listener.Stop();

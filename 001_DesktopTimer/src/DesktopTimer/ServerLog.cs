@@ -40,12 +40,12 @@ namespace DesktopTimer
 					string log = type + "," + GetComputerName() + "," + CurrentUser();
 					foreach (string line in info)
 					{
-						log += "," + line;
+						log += "," + Logging.CsvField(line);
 					}
 
-					#region Encode to ASCII, Send to Server
+					#region Encode to UTF-8, Send to Server
 
-					ASCIIEncoding asc = new ASCIIEncoding();
+					UTF8Encoding asc = new UTF8Encoding();
 					byte[] data = asc.GetBytes(log);
 
 					string ip = TimerRun.opts.Opt[26].ToString();
@@ -154,6 +154,7 @@ namespace DesktopTimer
 		public static void Logout()
 		{
 			SendLog("logout", new string[]{});
+			loggedIn = false;
 		}
 	}
 }

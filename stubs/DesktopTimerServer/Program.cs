@@ -1,7 +1,8 @@
 // Replacement for the Desktop Timer Server, which can't be had here: not the real server.
 // A small console program that listens on 127.0.0.1 at the port given on its command line and prints
 // each message that Desktop Timer's ServerLog sends (one a connection, in UTF-8: type,computer,user[,name,ticks[,notes]],
-// a field with a comma, a quote or a line break in quotes as in CSV), one a line. Start it with: mono bin/Debug/net48/DesktopTimerServer.exe <port>
+// a field with a comma, a quote or a line break in quotes as in CSV), one a line.
+// Start it with: mono bin/Debug/net48/DesktopTimerServer.exe <port>
 using System;
 using System.IO;
 using System.Net;

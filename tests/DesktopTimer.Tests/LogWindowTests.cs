@@ -121,7 +121,7 @@ namespace DesktopTimer.Tests
                     ChartGantt chart = new ChartGantt();
                     chart.SetDataSet(logs.DefaultView);
                     chart.ExportImage(path, ImageFormat.Png);
-                    // midnight's tick and the new day's date are drawn in red
+                    // midnight's tick is drawn in red (and the new day's date, where the labels leave it room)
                     using (Bitmap image = new Bitmap(path))
                         Assert.True(Enumerable.Range(0, image.Width).Any(x => Enumerable.Range(0, image.Height)
                             .Any(y => image.GetPixel(x, y).ToArgb() == Color.Red.ToArgb())), name);

@@ -33,7 +33,7 @@
         private System.Windows.Forms.ToolStripButton closeToolStripButton;
         private System.Windows.Forms.ToolStrip toolStripGantt;
         private System.Windows.Forms.ToolStripComboBox scaleToolStripComboBox;
-        private System.Windows.Forms.ToolStripButton hotizontalToolStripButton;
+        private System.Windows.Forms.ToolStripButton horizontalToolStripButton;
         private System.Windows.Forms.ToolStripButton verticalToolStripButton;
         private System.Windows.Forms.ToolStripButton legendToolStripButton;
         private System.Windows.Forms.ToolStripButton previousToolStripButton;
@@ -145,7 +145,7 @@
             this.filterToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripGantt = new System.Windows.Forms.ToolStrip();
             this.scaleToolStripComboBox = new System.Windows.Forms.ToolStripComboBox();
-            this.hotizontalToolStripButton = new System.Windows.Forms.ToolStripButton();
+            this.horizontalToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.verticalToolStripButton = new System.Windows.Forms.ToolStripButton();
             this.toolStripSeparator4 = new System.Windows.Forms.ToolStripSeparator();
             this.legendToolStripButton = new System.Windows.Forms.ToolStripButton();
@@ -594,7 +594,7 @@
             this.toolStripGantt.Dock = System.Windows.Forms.DockStyle.None;
             this.toolStripGantt.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.scaleToolStripComboBox,
-            this.hotizontalToolStripButton,
+            this.horizontalToolStripButton,
             this.verticalToolStripButton,
             this.toolStripSeparator4,
             this.legendToolStripButton,
@@ -617,20 +617,20 @@
             this.scaleToolStripComboBox.Size = new System.Drawing.Size(121, 25);
             this.scaleToolStripComboBox.SelectedIndexChanged += new System.EventHandler(this.scaleToolStripComboBox_SelectedIndexChanged);
             // 
-            // hotizontalToolStripButton
+            // horizontalToolStripButton
             // 
-            this.hotizontalToolStripButton.Checked = true;
-            this.hotizontalToolStripButton.CheckOnClick = true;
-            this.hotizontalToolStripButton.CheckState = System.Windows.Forms.CheckState.Checked;
-            this.hotizontalToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.hotizontalToolStripButton.Enabled = false;
-            this.hotizontalToolStripButton.Image = global::DesktopTimer.Properties.Resources.hgrid;
-            this.hotizontalToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.hotizontalToolStripButton.Margin = new System.Windows.Forms.Padding(0, 1, 1, 2);
-            this.hotizontalToolStripButton.Name = "hotizontalToolStripButton";
-            this.hotizontalToolStripButton.Size = new System.Drawing.Size(23, 22);
-            this.hotizontalToolStripButton.Text = "Horizontal Grid Lines";
-            this.hotizontalToolStripButton.Click += new System.EventHandler(this.hotizontalToolStripButton_Click);
+            this.horizontalToolStripButton.Checked = true;
+            this.horizontalToolStripButton.CheckOnClick = true;
+            this.horizontalToolStripButton.CheckState = System.Windows.Forms.CheckState.Checked;
+            this.horizontalToolStripButton.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            this.horizontalToolStripButton.Enabled = false;
+            this.horizontalToolStripButton.Image = global::DesktopTimer.Properties.Resources.hgrid;
+            this.horizontalToolStripButton.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.horizontalToolStripButton.Margin = new System.Windows.Forms.Padding(0, 1, 1, 2);
+            this.horizontalToolStripButton.Name = "horizontalToolStripButton";
+            this.horizontalToolStripButton.Size = new System.Drawing.Size(23, 22);
+            this.horizontalToolStripButton.Text = "Horizontal Grid Lines";
+            this.horizontalToolStripButton.Click += new System.EventHandler(this.gridLinesToolStripButton_Click);
             // 
             // verticalToolStripButton
             // 
@@ -645,7 +645,7 @@
             this.verticalToolStripButton.Name = "verticalToolStripButton";
             this.verticalToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.verticalToolStripButton.Text = "Vertical Grid Lines";
-            this.verticalToolStripButton.Click += new System.EventHandler(this.hotizontalToolStripButton_Click);
+            this.verticalToolStripButton.Click += new System.EventHandler(this.gridLinesToolStripButton_Click);
             // 
             // toolStripSeparator4
             // 
@@ -680,7 +680,7 @@
             this.previousToolStripButton.Name = "previousToolStripButton";
             this.previousToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.previousToolStripButton.Text = "Goto Previous Event";
-            this.previousToolStripButton.Click += new System.EventHandler(this.previousToolStripButton_Click_1);
+            this.previousToolStripButton.Click += new System.EventHandler(this.previousToolStripButton_Click);
             // 
             // nextToolStripButton
             // 

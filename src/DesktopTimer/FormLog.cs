@@ -91,7 +91,7 @@ namespace DesktopTimer
             sw.WriteLine(dtPickerFrom.Value.Ticks);
             sw.WriteLine(dtPickerTo.Value.Ticks);
 
-            sw.WriteLine(hotizontalToolStripButton.Checked);
+            sw.WriteLine(horizontalToolStripButton.Checked);
             sw.WriteLine(verticalToolStripButton.Checked);
             sw.WriteLine(scaleToolStripComboBox.Text);
 
@@ -178,7 +178,7 @@ namespace DesktopTimer
 
             bTest = Convert.ToBoolean(sr.ReadLine());
             if (!bTest)
-                hotizontalToolStripButton.Checked = false;
+                horizontalToolStripButton.Checked = false;
             bTest = Convert.ToBoolean(sr.ReadLine());
             if (!bTest)
                 verticalToolStripButton.Checked = false;
@@ -321,11 +321,11 @@ namespace DesktopTimer
             Close();
         }
 
-        private void SaveLogToCVS()
+        private void SaveLogToCSV()
         {
             saveFileDialog.Title = "Save to CSV";
             saveFileDialog.FileName = "Logs.csv";
-            saveFileDialog.Filter = "Comma Seperated Values (*.cvs)|*.csv";
+            saveFileDialog.Filter = "Comma Seperated Values (*.csv)|*.csv";
             saveFileDialog.FilterIndex = 0;
 
             if (saveFileDialog.ShowDialog(this) == DialogResult.OK)
@@ -380,7 +380,7 @@ namespace DesktopTimer
 
         private void csvToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            SaveLogToCVS();
+            SaveLogToCSV();
         }
 
         private void htmlToolStripMenuItem_Click(object sender, EventArgs e)
@@ -580,7 +580,7 @@ namespace DesktopTimer
         }
         private void csvToolStripButton_Click(object sender, EventArgs e)
         {
-            SaveLogToCVS();
+            SaveLogToCSV();
         }
 
         private void htmlToolStripButton_Click(object sender, EventArgs e)
@@ -695,13 +695,12 @@ namespace DesktopTimer
 
             for (int i = 2; i < timerToolStripDropDownButton.DropDownItems.Count; i++)
             {
-                ToolStripItem tsi = timerToolStripDropDownButton.DropDownItems[i];
-                ToolStripMenuItem timetsmi = (ToolStripMenuItem)tsi;
-                if (timetsmi.Checked)
+                ToolStripMenuItem timerItem = (ToolStripMenuItem)timerToolStripDropDownButton.DropDownItems[i];
+                if (timerItem.Checked)
                 {
                     if (sFilter.Length > 0)
                         sFilter += " OR ";
-                    sFilter += "(id = '" + timetsmi.Tag + "' AND (" + sEvents + ")" + sDT + ")";
+                    sFilter += "(id = '" + timerItem.Tag + "' AND (" + sEvents + ")" + sDT + ")";
                 }
             }
             if (sFilter.Length == 0)
@@ -810,7 +809,7 @@ namespace DesktopTimer
 
         #region Gantt Controls
 
-        private void previousToolStripButton_Click_1(object sender, EventArgs e)
+        private void previousToolStripButton_Click(object sender, EventArgs e)
         {
             chartGantt.FindPreviousEvent();
         }
@@ -827,16 +826,16 @@ namespace DesktopTimer
 
         private void SetGridLines()
         {
-            if (hotizontalToolStripButton.Checked && verticalToolStripButton.Checked)
+            if (horizontalToolStripButton.Checked && verticalToolStripButton.Checked)
                 chartGantt.Gridline = ChartGantt.Gridlines.Both;
-            else if (hotizontalToolStripButton.Checked)
+            else if (horizontalToolStripButton.Checked)
                 chartGantt.Gridline = ChartGantt.Gridlines.Horizontal;
             else if (verticalToolStripButton.Checked)
                 chartGantt.Gridline = ChartGantt.Gridlines.Vertical;
             else
                 chartGantt.Gridline = ChartGantt.Gridlines.None;
         }
-        private void hotizontalToolStripButton_Click(object sender, EventArgs e)
+        private void gridLinesToolStripButton_Click(object sender, EventArgs e)
         {
             SetGridLines();
         }

@@ -71,7 +71,7 @@ namespace DesktopTimer
         }
 
 
-        public bool StartTimer(bool skipCheck, String notes2)
+        public bool StartTimer(bool skipCheck, String startNotes)
         {
             String notes = String.Empty;
             if (!TimerOn)
@@ -111,7 +111,7 @@ namespace DesktopTimer
                     }
                     else
                     {
-                        notes = notes2;
+                        notes = startNotes;
                     }
 
 
@@ -329,11 +329,10 @@ namespace DesktopTimer
             CalcIdleTime += TimeStartIdle.Subtract(DateTime.Now);
             TimeStartIdle = DateTime.Now;
 
-            if (Math.Abs(CalcIdleTime.Ticks) >= 600000000L * (Convert.ToInt32(opts.Opt[(int)OptionsEnum.InactiveWarnMins]) + 1))
+            if (Math.Abs(CalcIdleTime.Ticks) >= TimeSpan.TicksPerMinute * (Convert.ToInt32(opts.Opt[(int)OptionsEnum.InactiveWarnMins]) + 1))
             {
                 CalcIdleTime = TimeSpan.Zero;
-                EventArgs et = new EventArgs();
-                OnInactiveTimeout(null, et);
+                OnInactiveTimeout(null, new EventArgs());
             }
 
 
@@ -376,14 +375,8 @@ namespace DesktopTimer
 
         private static String GetTime(TimeSpan ts)
         {
-            System.Globalization.CultureInfo ci = System.Globalization.CultureInfo.CurrentCulture;
-
-
-            String str;
-            str = String.Format(ci, "{0:0} days {1:0#}:{2:0#}:{3:0#}",
+            return String.Format(System.Globalization.CultureInfo.CurrentCulture, "{0:0} days {1:0#}:{2:0#}:{3:0#}",
                 Math.Abs(ts.Days), Math.Abs(ts.Hours), Math.Abs(ts.Minutes), Math.Abs(ts.Seconds));
-
-            return str;
         }
 
         private void butReset_Click(object sender, EventArgs e)
@@ -489,13 +482,10 @@ namespace DesktopTimer
             if (f.ShowDialog() == DialogResult.OK)
             {
 
-                Guid oldnameguid = this.id;
-
                 TimerRenameEventArgs e = new TimerRenameEventArgs();
-                e.timersIndex = Timers.IndexOf(fTimer);
                 e.name = f.txtName.Text;
                 e.oldName = this.TimerName;
-                e.id = oldnameguid;
+                e.id = this.id;
                 e.timersIndex = Timers.IndexOf(this);
                 
 
@@ -517,8 +507,7 @@ namespace DesktopTimer
             if (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskRemove]) == 1)
             {
                 FormConfirmation fc = new FormConfirmation();
-                string TimerName2 = this.TimerName;
-                fc.SetConfirmRemove(TimerName2);
+                fc.SetConfirmRemove(this.TimerName);
                 if (fc.ShowDialog() == DialogResult.OK)
                 {
 
@@ -538,10 +527,10 @@ namespace DesktopTimer
 
             }
 
-            bool IsActiveTimerChang = false;
+            bool IsActiveTimerChange = false;
             if (ActiveTimer == this)
             {
-                IsActiveTimerChang = true;
+                IsActiveTimerChange = true;
             }
 
             TimerActiveChangeEventArgs e2 = new TimerActiveChangeEventArgs();
@@ -552,15 +541,13 @@ namespace DesktopTimer
             e2.ticks = Math.Abs(this.CalcTime.Ticks);
             e2.id = this.id;
             e2.notes = notes;
-            EventArgs e = new EventArgs();
- 
             OnBeforeRemoveTimer(this, e2);
             Timers.Remove(this);
-            OnAfterRemoveTimer(this, e);
+            OnAfterRemoveTimer(this, new EventArgs());
 
 
 
-            if (IsActiveTimerChang)
+            if (IsActiveTimerChange)
             {
                 TimerActiveChangeEventArgs e3 = new TimerActiveChangeEventArgs();
                 e3.menu = this.mMenu;
@@ -654,16 +641,16 @@ namespace DesktopTimer
         public static void LoadTimerFromDataset(System.Data.DataSet ds)
         {
 
-            bool Delted=false;
+            bool Deleted=false;
             foreach (System.Data.DataRow dr in ds.Tables["Timers"].Rows)
             {
-                Delted = false;
+                Deleted = false;
                 if (dr["Deleted"] != DBNull.Value && (bool) dr["Deleted"]==true)
                 {
-                    Delted = true;
+                    Deleted = true;
                 }
 
-                if (Delted==false)
+                if (Deleted==false)
                 {
                     AddTimer(new Guid(dr["Id"].ToString()), dr["Name"].ToString(), false, true, dr["time"].ToString(), "", "");
                 }
@@ -696,7 +683,7 @@ namespace DesktopTimer
             return ts.Ticks;
         }
 
-        public static void AddTimer(Guid guid, String name, bool start, bool minimized, String time, string notes, String notes2)
+        public static void AddTimer(Guid guid, String name, bool start, bool minimized, String time, string notes, String startNotes)
         {
             TimerRun tr = new TimerRun(guid, name);
 
@@ -711,9 +698,7 @@ namespace DesktopTimer
             
             }
             e.time = TimerRun.GetTime(tr.CalcTime);
-            long i = Math.Abs(GetTicks(tr.CalcTime));
-            e.ticks = i;
-            e.id = tr.id;
+            e.ticks = Math.Abs(GetTicks(tr.CalcTime));
             e.notes = notes;
             tr.labelTime = e.time;
 
@@ -724,7 +709,7 @@ namespace DesktopTimer
             OnTimerCreated(tr, e);
             if (start) 
             {
-                tr.StartTimer(true,notes2); 
+                tr.StartTimer(true,startNotes); 
             }
                 
 

@@ -118,7 +118,7 @@ namespace DesktopTimer
 			SystemIdle.OnIdleTimeout += new EventHandler(this.systemIdle_Timeout);
 			SystemIdle.OnResume += new EventHandler(this.systemIdle_Resume);
 
-			TimerRun.opts.LoadFromFile2(this.SaveDirectory + "\\opt.ini");
+			TimerRun.opts.LoadFromIniFile(this.SaveDirectory + "\\opt.ini");
 			TimerRun.LoadTimerFromDataset(dataSetLogs);
 
 			// display the start up warning
@@ -811,7 +811,7 @@ namespace DesktopTimer
 
 			if(e.Cancel == false)
 			{
-				TimerRun.opts.SaveToFile2(this.SaveDirectory + "\\opt.ini");
+				TimerRun.opts.SaveToIniFile(this.SaveDirectory + "\\opt.ini");
 				TimerRun.SaveTimerToDataset(dataSetLogs);
 				SaveLogs();
 			}

@@ -39,14 +39,14 @@ namespace DesktopTimer
 		{
 			OptDefaults[0] = 1;
 			OptDefaults[1] = 2;
-			OptDefaults[2] = 1;
-			OptDefaults[3] = 1;
-			OptDefaults[4] = 1;
+			OptDefaults[(int)OptionsEnum.AskStart] = 1;
+			OptDefaults[(int)OptionsEnum.AskStop] = 1;
+			OptDefaults[(int)OptionsEnum.AskRemove] = 1;
 			OptDefaults[5] = 2;
 			OptDefaults[6] = 1;
-			OptDefaults[7] = 1;
-			OptDefaults[8] = 3;
-			OptDefaults[9] = 2;
+			OptDefaults[(int)OptionsEnum.AskReset] = 1;
+			OptDefaults[(int)OptionsEnum.TitleDefaultTime] = 3;
+			OptDefaults[(int)OptionsEnum.TitleChangeTime] = 2;
 			OptDefaults[10] = 0;
 			OptDefaults[11] = 70;
 			OptDefaults[12] = "True";
@@ -73,8 +73,8 @@ namespace DesktopTimer
 			OptDefaults[20] = "True";
 
 			// Warnings
-			OptDefaults[21] = "True";
-			OptDefaults[22] = 5;
+			OptDefaults[(int)OptionsEnum.ProduceInactiveWarn] = "True";
+			OptDefaults[(int)OptionsEnum.InactiveWarnMins] = 5;
 			OptDefaults[23] = "True";
 
 			// SpashScreen
@@ -101,14 +101,14 @@ namespace DesktopTimer
 		public void SetDefaults(FormOptions options)
 		{
 			options.comboNew.SelectedIndex = ((int)OptDefaults[1]);
-			options.comboStart.SelectedIndex = ((int)OptDefaults[2]);
-			options.comboStop.SelectedIndex = ((int)OptDefaults[3]);
-			options.comboRemove.SelectedIndex = ((int)OptDefaults[4]);
+			options.comboStart.SelectedIndex = ((int)OptDefaults[(int)OptionsEnum.AskStart]);
+			options.comboStop.SelectedIndex = ((int)OptDefaults[(int)OptionsEnum.AskStop]);
+			options.comboRemove.SelectedIndex = ((int)OptDefaults[(int)OptionsEnum.AskRemove]);
 			options.comboClick.SelectedIndex = ((int)OptDefaults[5]);
 			options.comboDoubleClick.SelectedIndex = ((int)OptDefaults[6]);
-			options.comboReset.SelectedIndex = ((int)OptDefaults[7]);
-			options.numericTitle.Value = ((int)OptDefaults[8]);
-			options.numericTime.Value = ((int)OptDefaults[9]);
+			options.comboReset.SelectedIndex = ((int)OptDefaults[(int)OptionsEnum.AskReset]);
+			options.numericTitle.Value = ((int)OptDefaults[(int)OptionsEnum.TitleDefaultTime]);
+			options.numericTime.Value = ((int)OptDefaults[(int)OptionsEnum.TitleChangeTime]);
 			options.trackOpacity.Value = ((int)OptDefaults[11]);
 			options.checkAll.Checked = Convert.ToBoolean(OptDefaults[12]);
 			options.checkActive.Checked = Convert.ToBoolean(OptDefaults[13]);
@@ -119,8 +119,8 @@ namespace DesktopTimer
 			options.checkDeduct.Checked = Convert.ToBoolean(OptDefaults[18]);
 			options.comboResume.SelectedIndex = ((int)OptDefaults[19]);
 			options.checkStartUp.Checked = Convert.ToBoolean(OptDefaults[20]);
-			options.checkWarn.Checked = Convert.ToBoolean(OptDefaults[21]);
-			options.numericWarn.Value = ((int)OptDefaults[22]);
+			options.checkWarn.Checked = Convert.ToBoolean(OptDefaults[(int)OptionsEnum.ProduceInactiveWarn]);
+			options.numericWarn.Value = ((int)OptDefaults[(int)OptionsEnum.InactiveWarnMins]);
 			options.checkWarnOnStart.Checked = Convert.ToBoolean(OptDefaults[23]);
 			options.checkSplash.Checked = Convert.ToBoolean(OptDefaults[24]);
 			options.checkServer.Checked = Convert.ToBoolean(OptDefaults[25]);
@@ -131,14 +131,14 @@ namespace DesktopTimer
 		public void LoadOptionsForm(FormOptions options)
 		{
 			options.comboNew.SelectedIndex = Convert.ToInt32(Opt[1]);
-			options.comboStart.SelectedIndex = Convert.ToInt32(Opt[2]);
-			options.comboStop.SelectedIndex = Convert.ToInt32(Opt[3]);
-			options.comboRemove.SelectedIndex = Convert.ToInt32(Opt[4]);
+			options.comboStart.SelectedIndex = Convert.ToInt32(Opt[(int)OptionsEnum.AskStart]);
+			options.comboStop.SelectedIndex = Convert.ToInt32(Opt[(int)OptionsEnum.AskStop]);
+			options.comboRemove.SelectedIndex = Convert.ToInt32(Opt[(int)OptionsEnum.AskRemove]);
 			options.comboClick.SelectedIndex = Convert.ToInt32(Opt[5]);
 			options.comboDoubleClick.SelectedIndex = Convert.ToInt32(Opt[6]);
-			options.comboReset.SelectedIndex = Convert.ToInt32(Opt[7]);
-			options.numericTitle.Value = Convert.ToInt32(Opt[8]);
-			options.numericTime.Value = Convert.ToInt32(Opt[9]);
+			options.comboReset.SelectedIndex = Convert.ToInt32(Opt[(int)OptionsEnum.AskReset]);
+			options.numericTitle.Value = Convert.ToInt32(Opt[(int)OptionsEnum.TitleDefaultTime]);
+			options.numericTime.Value = Convert.ToInt32(Opt[(int)OptionsEnum.TitleChangeTime]);
 			options.trackOpacity.Value = Convert.ToInt32(Opt[11]);
 			options.checkAll.Checked = Convert.ToBoolean(Opt[12]);
 			options.checkActive.Checked = Convert.ToBoolean(Opt[13]);
@@ -155,8 +155,8 @@ namespace DesktopTimer
 			options.checkDeduct.Checked = Convert.ToBoolean(Opt[18]);
 			options.comboResume.SelectedIndex = Convert.ToInt32(Opt[19]);
 			options.checkStartUp.Checked = Convert.ToBoolean(Opt[20]);
-			options.checkWarn.Checked = Convert.ToBoolean(Opt[21]);
-			options.numericWarn.Value = Convert.ToInt32(Opt[22]);
+			options.checkWarn.Checked = Convert.ToBoolean(Opt[(int)OptionsEnum.ProduceInactiveWarn]);
+			options.numericWarn.Value = Convert.ToInt32(Opt[(int)OptionsEnum.InactiveWarnMins]);
 			options.checkWarnOnStart.Checked = Convert.ToBoolean(Opt[23]);
 			options.checkSplash.Checked = Convert.ToBoolean(Opt[24]);
 			options.checkServer.Checked = Convert.ToBoolean(Opt[25]);
@@ -166,7 +166,7 @@ namespace DesktopTimer
 
 		public void SaveOptionsForm(FormOptions options)
 		{
-			bool bthingie = false;
+			bool btreeview = false;
 			bool btaskbar = false;
 			bool btitledur = false;
 			bool bactivesys = false;
@@ -180,10 +180,10 @@ namespace DesktopTimer
 			if (options.checkAll.Checked != Convert.ToBoolean(Opt[12]) || options.checkActive.Checked != Convert.ToBoolean(Opt[13]) ||
 				options.checkInactive.Checked != Convert.ToBoolean(Opt[14]))
 			{
-				bthingie = true;
+				btreeview = true;
 			}
 
-			if (Convert.ToInt32(Opt[8]) != options.numericTitle.Value || Convert.ToInt32(Opt[9]) != options.numericTime.Value)
+			if (Convert.ToInt32(Opt[(int)OptionsEnum.TitleDefaultTime]) != options.numericTitle.Value || Convert.ToInt32(Opt[(int)OptionsEnum.TitleChangeTime]) != options.numericTime.Value)
 			{
 				btitledur = true;
 			}
@@ -198,7 +198,7 @@ namespace DesktopTimer
 				bstartup = true;
 			}
 
-			if (Convert.ToBoolean(Opt[21]) != options.checkWarn.Checked)
+			if (Convert.ToBoolean(Opt[(int)OptionsEnum.ProduceInactiveWarn]) != options.checkWarn.Checked)
 			{
 				bnoactivewarn = true;
 			}
@@ -224,14 +224,14 @@ namespace DesktopTimer
 			}
 
 			Opt[1] = options.comboNew.SelectedIndex;
-			Opt[2] = options.comboStart.SelectedIndex;
-			Opt[3] = options.comboStop.SelectedIndex;
-			Opt[4] = options.comboRemove.SelectedIndex;
+			Opt[(int)OptionsEnum.AskStart] = options.comboStart.SelectedIndex;
+			Opt[(int)OptionsEnum.AskStop] = options.comboStop.SelectedIndex;
+			Opt[(int)OptionsEnum.AskRemove] = options.comboRemove.SelectedIndex;
 			Opt[5] = options.comboClick.SelectedIndex;
 			Opt[6] = options.comboDoubleClick.SelectedIndex;
-			Opt[7] = options.comboReset.SelectedIndex;
-			Opt[8] = options.numericTitle.Value;
-			Opt[9] = options.numericTime.Value;
+			Opt[(int)OptionsEnum.AskReset] = options.comboReset.SelectedIndex;
+			Opt[(int)OptionsEnum.TitleDefaultTime] = options.numericTitle.Value;
+			Opt[(int)OptionsEnum.TitleChangeTime] = options.numericTime.Value;
 			Opt[11] = options.trackOpacity.Value;
 			Opt[12] = Convert.ToString(options.checkAll.Checked);
 			Opt[13] = Convert.ToString(options.checkActive.Checked);
@@ -242,63 +242,53 @@ namespace DesktopTimer
 			Opt[18] = Convert.ToString(options.checkDeduct.Checked);
 			Opt[19] = options.comboResume.SelectedIndex;
 			Opt[20] = Convert.ToString(options.checkStartUp.Checked);
-			Opt[21] = Convert.ToString(options.checkWarn.Checked);
-			Opt[22] = options.numericWarn.Value;
+			Opt[(int)OptionsEnum.ProduceInactiveWarn] = Convert.ToString(options.checkWarn.Checked);
+			Opt[(int)OptionsEnum.InactiveWarnMins] = options.numericWarn.Value;
 			Opt[23] = Convert.ToString(options.checkWarnOnStart.Checked);
 			Opt[24] = Convert.ToString(options.checkSplash.Checked);
 			Opt[25] = Convert.ToString(options.checkServer.Checked);
 			Opt[26] = Convert.ToString(options.maskedIp.Text);
 			Opt[27] = Convert.ToString(options.maskedPort.Text);
 
-			if (bthingie && OnTreeViewChanged != null)
+			if (btreeview && OnTreeViewChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnTreeViewChanged(this, e);
+				OnTreeViewChanged(this, new EventArgs());
 			}
 			if (btaskbar && OnTaskbarChange != null)
 			{
-				EventArgs e = new EventArgs();
-				OnTaskbarChange(this, e);
+				OnTaskbarChange(this, new EventArgs());
 			}
 			if (btitledur && OnTitleDurationChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnTitleDurationChanged(this, e);
+				OnTitleDurationChanged(this, new EventArgs());
 			}
 			if (bactivesys && OnActiveTimerSysTrayChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnActiveTimerSysTrayChanged(this, e);
+				OnActiveTimerSysTrayChanged(this, new EventArgs());
 			}
 			if (bstartup && OnStartupChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnStartupChanged(this, e);
+				OnStartupChanged(this, new EventArgs());
 			}
 			if (bnoactivewarn && OnNoActiveWarnChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnNoActiveWarnChanged(this, e);
+				OnNoActiveWarnChanged(this, new EventArgs());
 			}
 			if (bidlewarn && OnIdleWarnChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnIdleWarnChanged(this, e);
+				OnIdleWarnChanged(this, new EventArgs());
 			}
 			if (bserveruse && OnServerUseChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnServerUseChanged(this, e);
+				OnServerUseChanged(this, new EventArgs());
 			}
 			if (bserverip && OnServerIpChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnServerIpChanged(this, e);
+				OnServerIpChanged(this, new EventArgs());
 			}
 			if (bserverport && OnServerPortChanged != null)
 			{
-				EventArgs e = new EventArgs();
-				OnServerPortChanged(this, e);
+				OnServerPortChanged(this, new EventArgs());
 			}
 		}
 
@@ -318,21 +308,21 @@ namespace DesktopTimer
 			sw.Close();
 		}
 
-		public void SaveToFile2(string path)
+		public void SaveToIniFile(string path)
 		{
 			System.IO.File.Delete(path);
 
 			StreamWriter sw = new StreamWriter(path, true, System.Text.Encoding.ASCII);
 
 			sw.WriteLine("OnNew           = " + Opt[1]);
-			sw.WriteLine("OnStart         = " + Opt[2]);
-			sw.WriteLine("OnStop          = " + Opt[3]);
-			sw.WriteLine("OnRemove        = " + Opt[4]);
+			sw.WriteLine("OnStart         = " + Opt[(int)OptionsEnum.AskStart]);
+			sw.WriteLine("OnStop          = " + Opt[(int)OptionsEnum.AskStop]);
+			sw.WriteLine("OnRemove        = " + Opt[(int)OptionsEnum.AskRemove]);
 			sw.WriteLine("OnClick         = " + Opt[5]);
 			sw.WriteLine("OnDblClick      = " + Opt[6]);
-			sw.WriteLine("OnReset         = " + Opt[7]);
-			sw.WriteLine("TitleTextSecs   = " + Opt[8]);
-			sw.WriteLine("TitleTimeSecs   = " + Opt[9]);
+			sw.WriteLine("OnReset         = " + Opt[(int)OptionsEnum.AskReset]);
+			sw.WriteLine("TitleTextSecs   = " + Opt[(int)OptionsEnum.TitleDefaultTime]);
+			sw.WriteLine("TitleTimeSecs   = " + Opt[(int)OptionsEnum.TitleChangeTime]);
 			sw.WriteLine("ManagerOpacity  = " + Opt[11]);
 			sw.WriteLine("ManagerAll      = " + Opt[12]);
 			sw.WriteLine("ManagerActive   = " + Opt[13]);
@@ -343,8 +333,8 @@ namespace DesktopTimer
 			sw.WriteLine("DeductIdleTime  = " + Opt[18]);
 			sw.WriteLine("OnResume        = " + Opt[19]);
 			sw.WriteLine("LoadOnBoot      = " + Opt[20]);
-			sw.WriteLine("WarnUse         = " + Opt[21]);
-			sw.WriteLine("WarnMins        = " + Opt[22]);
+			sw.WriteLine("WarnUse         = " + Opt[(int)OptionsEnum.ProduceInactiveWarn]);
+			sw.WriteLine("WarnMins        = " + Opt[(int)OptionsEnum.InactiveWarnMins]);
 			sw.WriteLine("WarnOnLoad      = " + Opt[23]);
 			sw.WriteLine("ServerUse       = " + Opt[25]);
 			sw.WriteLine("ServerIP        = " + Opt[26]);
@@ -402,7 +392,7 @@ namespace DesktopTimer
 			}
 		}
 
-		public void LoadFromFile2(string path)
+		public void LoadFromIniFile(string path)
 		{
 			if (File.Exists(path))
 			{
@@ -424,13 +414,13 @@ namespace DesktopTimer
 								Opt[1] = r;
 								break;
 							case "OnStart":
-								Opt[2] = r;
+								Opt[(int)OptionsEnum.AskStart] = r;
 								break;
 							case "OnStop":
-								Opt[3] = r;
+								Opt[(int)OptionsEnum.AskStop] = r;
 								break;
 							case "OnRemove":
-								Opt[4] = r;
+								Opt[(int)OptionsEnum.AskRemove] = r;
 								break;
 							case "OnClick":
 								Opt[5] = r;
@@ -439,13 +429,13 @@ namespace DesktopTimer
 								Opt[6] = r;
 								break;
 							case "OnReset":
-								Opt[7] = r;
+								Opt[(int)OptionsEnum.AskReset] = r;
 								break;
 							case "TitleTextSecs":
-								Opt[8] = r;
+								Opt[(int)OptionsEnum.TitleDefaultTime] = r;
 								break;
 							case "TitleTimeSecs":
-								Opt[9] = r;
+								Opt[(int)OptionsEnum.TitleChangeTime] = r;
 								break;
 							case "ManagerOpacity":
 								Opt[11] = r;
@@ -478,10 +468,10 @@ namespace DesktopTimer
 								Opt[20] = r;
 								break;
 							case "WarnUse":
-								Opt[21] = r;
+								Opt[(int)OptionsEnum.ProduceInactiveWarn] = r;
 								break;
 							case "WarnMins":
-								Opt[22] = r;
+								Opt[(int)OptionsEnum.InactiveWarnMins] = r;
 								break;
 							case "WarnOnLoad":
 								Opt[23] = r;

@@ -75,8 +75,8 @@ namespace DesktopTimer.Tests
         /// <summary>On Start, On Stop, On Remove and On Reset act at once.</summary>
         public static void ActAtOnce()
         {
-            foreach (int i in new int[] { 2, 3, 4, 7 })
-                TimerRun.opts.Opt[i] = 0;
+            foreach (OptionsEnum option in new OptionsEnum[] { OptionsEnum.AskStart, OptionsEnum.AskStop, OptionsEnum.AskRemove, OptionsEnum.AskReset })
+                TimerRun.opts.Opt[(int)option] = 0;
         }
 
         public static void Pump(int milliseconds)

@@ -45,16 +45,16 @@ namespace DesktopTimer.Tests
         {
             string path = Path.GetTempFileName();
             Options saved = new Options();
-            saved.Opt[2] = 2;
+            saved.Opt[(int)OptionsEnum.AskStart] = 2;
             saved.Opt[12] = "False";
-            saved.Opt[22] = 1;
+            saved.Opt[(int)OptionsEnum.InactiveWarnMins] = 1;
             saved.Opt[25] = "True";
             saved.Opt[26] = "127.0.0.1";
             saved.Opt[27] = 4512;
-            saved.SaveToFile2(path);
+            saved.SaveToIniFile(path);
 
             Options loaded = new Options();
-            loaded.LoadFromFile2(path);
+            loaded.LoadFromIniFile(path);
             File.Delete(path);
 
             for (int i = 1; i < 28; i++)

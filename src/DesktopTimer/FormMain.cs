@@ -738,8 +738,7 @@ namespace DesktopTimer
 				case 2:
 					ShowWarning("Desktop Timer Warning", "The user has resumed using system, there are currently no active timers.");
 					FormConfirmation fConf = new FormConfirmation();
-					string s = timerIdleStore.TimerName;
-					fConf.SetConfirmIdleRestart(s);
+					fConf.SetConfirmIdleRestart(timerIdleStore.TimerName);
 					if(fConf.ShowDialog(this) == DialogResult.OK)
 					{
 						if(fConf.checkShow.Checked)
@@ -1042,14 +1041,14 @@ namespace DesktopTimer
 			Logging.ResetLog(e.id, e.name, e.ticks, this.dataSetLogs, e.notes);
 			ServerLog.ResetTimer(e.name, e.ticks, e.notes);
 			tnAll.Nodes[e.timersIndex].Text = e.name + "     [" + e.time + "]";
-			TreeNode tnTem = (TreeNode)tnAll.Nodes[e.timersIndex].Tag;
+			TreeNode tnTemp = (TreeNode)tnAll.Nodes[e.timersIndex].Tag;
 
 			tnAll.Nodes[e.timersIndex].ImageIndex = (int)TimerRun.imageIndexValues.CLOCK;
 			tnAll.Nodes[e.timersIndex].SelectedImageIndex = (int)TimerRun.imageIndexValues.CLOCK;
-			tnTem.ImageIndex = (int)TimerRun.imageIndexValues.CLOCK;
-			tnTem.SelectedImageIndex = (int)TimerRun.imageIndexValues.CLOCK;
+			tnTemp.ImageIndex = (int)TimerRun.imageIndexValues.CLOCK;
+			tnTemp.SelectedImageIndex = (int)TimerRun.imageIndexValues.CLOCK;
 
-			tnTem.Text = e.name + "     [" + e.time + "]";
+			tnTemp.Text = e.name + "     [" + e.time + "]";
 		}
 	
 		private void mnuManager_Click(object sender, System.EventArgs e)

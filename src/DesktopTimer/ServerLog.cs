@@ -11,7 +11,7 @@ namespace DesktopTimer
 	{
 		static bool loggedIn = false;
 		public static int portServer = 20;
-		public static bool logSever = true;
+		public static bool logServer = true;
 
 		#region Computer Name / Current User
 
@@ -45,8 +45,7 @@ namespace DesktopTimer
 
 					#region Encode to UTF-8, Send to Server
 
-					UTF8Encoding asc = new UTF8Encoding();
-					byte[] data = asc.GetBytes(log);
+					byte[] data = Encoding.UTF8.GetBytes(log);
 
 					string ip = TimerRun.opts.Opt[26].ToString();
 					string[] buffer = ip.Split('.');

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 
 namespace DesktopTimer
 {
-	using DesktopTimer;
-
 	delegate void SetOpacityCallback();
 
 	public class FormSplash : System.Windows.Forms.Form
@@ -64,7 +62,7 @@ namespace DesktopTimer
 			// 
 			// timerClose
 			// 
-			this.timerClose.Tick += new System.EventHandler(this.timerShow_Tick);
+			this.timerClose.Tick += new System.EventHandler(this.timerClose_Tick);
 			// 
 			// FormSplash
 			// 
@@ -83,7 +81,7 @@ namespace DesktopTimer
 		}
 		#endregion
 
-		private void timerShow_Tick(object sender, EventArgs e)
+		private void timerClose_Tick(object sender, EventArgs e)
 		{
 			SetOpacity();
 		}
@@ -94,9 +92,7 @@ namespace DesktopTimer
 			{
 				if (this.InvokeRequired)
 				{
-					SetOpacityCallback soc = new SetOpacityCallback(SetOpacity);
-
-					this.Invoke(soc);
+					this.Invoke(new SetOpacityCallback(SetOpacity));
 				}
 				else
 				{

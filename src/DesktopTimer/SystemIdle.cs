@@ -83,12 +83,10 @@ namespace DesktopTimer
 		{
 			if (GetIdleTime() >= IdleTimeOut)
 			{
-				EventArgs ea = new EventArgs();
-				
 				// Stop
 				Stop();
 
-				OnIdleTimeout(this, ea);
+				OnIdleTimeout(this, new EventArgs());
 			}
 		}
 
@@ -97,12 +95,10 @@ namespace DesktopTimer
 			// Resume From Idle
 			if (iLastActive < GetLastActiveTime())
 			{
-				EventArgs ea = new EventArgs();
-
 				// Stop
 				StopTestResume();
 
-				OnResume(this, ea);
+				OnResume(this, new EventArgs());
 			}
 		}
 	}

@@ -176,7 +176,7 @@ namespace DesktopTimer
         private ArrayList HitArrayEvents = new ArrayList();
         private ArrayList HitArrayTimer = new ArrayList();
 
-        private ArrayList t = new ArrayList();
+        private ArrayList timerHolds = new ArrayList();
 
         private Font fontTitle = new Font(FontFamily.GenericSansSerif, 11, FontStyle.Bold);
 
@@ -208,7 +208,7 @@ namespace DesktopTimer
         private int gridTickLength = 8;
         private LineDensity gridDensity = LineDensity.Thin;
         private GridTicks gridTick;
-        int gridBarXOffset = 2;
+        int gridBarYOffset = 2;
         int mouseX = -1;
         int mouseY = -1;
 
@@ -288,7 +288,7 @@ namespace DesktopTimer
             set
             {
                 _showLegend = value;
-                SetLengend();
+                SetLegend();
             }
         }
 
@@ -473,7 +473,7 @@ namespace DesktopTimer
 
             g.SetClip(gRect);
 
-            foreach (TimerHold timerHold in t)
+            foreach (TimerHold timerHold in timerHolds)
             {
 
                 bool timerStarted = false;
@@ -562,52 +562,52 @@ namespace DesktopTimer
 
         private void DrawCreated(Graphics g, DateTime DateBegin, float posY, int type)
         {
-            string t = string.Empty;
+            string label = string.Empty;
 
             double x = GetTickCount(StartDate, DateBegin) * gridXTickGap + gridLocation.X + (int)axisDensity / 2f;
-            posY = (float)posY + (gridYTickGap / 2) - 3;
+            posY = posY + (gridYTickGap / 2) - 3;
             x += -GraphDrawXOffset - 3;
 
             if (gridLocation.X < (x + 3 + 3))
             {
-                Brush aF = null;
-                Pen aFP = null;
+                Brush brush = null;
+                Pen pen = null;
 
                 if (type == -1)
                 {
-                    t = "Created";
-                    aF = Brushes.LightBlue;
-                    aFP = Pens.DarkBlue;
+                    label = "Created";
+                    brush = Brushes.LightBlue;
+                    pen = Pens.DarkBlue;
                 }
                 else if (type == 0)
                 {
-                    t = "Reset";
-                    aF = Brushes.Yellow;
-                    aFP = Pens.DarkOrange;
+                    label = "Reset";
+                    brush = Brushes.Yellow;
+                    pen = Pens.DarkOrange;
                 }
                 else if (type == 1)
                 {
-                    t = "Removed";
-                    aF = Brushes.Red;
-                    aFP = Pens.DarkRed;
+                    label = "Removed";
+                    brush = Brushes.Red;
+                    pen = Pens.DarkRed;
                 }
                 else if (type == 2)
                 {
-                    t = "Idle Activated";
-                    aF = Brushes.Violet;
-                    aFP = Pens.DarkViolet;
+                    label = "Idle Activated";
+                    brush = Brushes.Violet;
+                    pen = Pens.DarkViolet;
                 }
                 else if (type == 3)
                 {
-                    t = "Idle Resumed";
-                    aF = Brushes.SandyBrown;
-                    aFP = Pens.Brown;
+                    label = "Idle Resumed";
+                    brush = Brushes.SandyBrown;
+                    pen = Pens.Brown;
                 }
 
                 g.SmoothingMode = SmoothingMode.HighQuality;
 
-                g.FillEllipse(aF, (float)x, posY, 6, 6);
-                g.DrawEllipse(aFP, (float)x, posY, 6, 6);
+                g.FillEllipse(brush, (float)x, posY, 6, 6);
+                g.DrawEllipse(pen, (float)x, posY, 6, 6);
 
                 Rectangle r = new Rectangle(
                     (int)Math.Floor(x),
@@ -616,7 +616,7 @@ namespace DesktopTimer
                     );
 
                 HitTest h = new HitTest(
-                    t + ": " + DateBegin.ToShortDateString() + " " + DateBegin.ToLongTimeString(),
+                    label + ": " + DateBegin.ToShortDateString() + " " + DateBegin.ToLongTimeString(),
                 r);
 
                 if (HitArrayEvents.Count > 0)
@@ -635,8 +635,8 @@ namespace DesktopTimer
         {
             double x1 = GetTickCount(StartDate, DateBegin) * gridXTickGap + gridLocation.X + (int)axisDensity / 2f;
             double x2 = GetTickCount(StartDate, DateEnd) * gridXTickGap + gridLocation.X + (int)axisDensity / 2f;
-            float y1 = posY + gridBarXOffset;
-            float y2 = posY + gridYTickGap - gridBarXOffset;
+            float y1 = posY + gridBarYOffset;
+            float y2 = posY + gridYTickGap - gridBarYOffset;
 
             x1 += -GraphDrawXOffset;
             x2 += -GraphDrawXOffset;
@@ -664,8 +664,8 @@ namespace DesktopTimer
         {
             double x1 = GetTickCount(StartDate, DateBegin) * gridXTickGap + gridLocation.X + (int)axisDensity / 2f;
             double x2 = GetTickCount(StartDate, DateEnd) * gridXTickGap + gridLocation.X + (int)axisDensity / 2f;
-            float y1 = posY + gridBarXOffset;
-            float y2 = posY + gridYTickGap - gridBarXOffset;
+            float y1 = posY + gridBarYOffset;
+            float y2 = posY + gridYTickGap - gridBarYOffset;
 
             x1 += -GraphDrawXOffset;
             x2 += -GraphDrawXOffset;
@@ -741,7 +741,7 @@ namespace DesktopTimer
 
 
             long i = 0;
-            long c = Math.DivRem((long)GraphDrawXOffset, (long)gridXTickGap, out i);
+            long c = Math.DivRem((long)GraphDrawXOffset, gridXTickGap, out i);
 
             if (c == 0 && i == 0)
             {
@@ -757,17 +757,17 @@ namespace DesktopTimer
             SetOffset(ref tickXScalePoint, n, 0);
             SetOffset(ref t3XScalePoint, n, 0);
 
-            bool y = true;
+            bool loop = true;
 
             if (StartDate == DateTime.MinValue)
             {
-                y = false;
+                loop = false;
             }
 
             int a = 1;
-            float lastDrawStaPos = 0;
+            float lastTextEnd = 0;
 
-            while (y)
+            while (loop)
             {
                 if (gridLine == Gridlines.Both || gridLine == Gridlines.Vertical)
                 {
@@ -777,10 +777,10 @@ namespace DesktopTimer
                 SetOffset(ref xGridPoint1, gridXTickGap, 0);
                 SetOffset(ref xGridPoint2, gridXTickGap, 0);
 
-                string staForOne = GetTickTime((int)c + a).ToShortTimeString();
-                string staFullString = GetTickTime((int)c + a).ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy"));
+                string timeText = GetTickTime((int)c + a).ToShortTimeString();
+                string dateText = GetTickTime((int)c + a).ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy"));
 
-                if (staForOne == DateTime.Today.ToShortTimeString())
+                if (timeText == DateTime.Today.ToShortTimeString())
                 {
                     g.DrawLine(tickPenDay, tickXScalePoint, t3XScalePoint);
                 }
@@ -792,29 +792,29 @@ namespace DesktopTimer
                 int strWidth = 0;
                 PointF strPoint = PointF.Empty;
 
-                if (staForOne == DateTime.Today.ToShortTimeString())
+                if (timeText == DateTime.Today.ToShortTimeString())
                 {
-                    strWidth = MeasureDisplayStringWidth(g, staFullString, this.Font, nameFormat);
+                    strWidth = MeasureDisplayStringWidth(g, dateText, this.Font, nameFormat);
                 }
                 else
                 {
-                    strWidth = MeasureDisplayStringWidth(g, staForOne, this.Font, nameFormat);
+                    strWidth = MeasureDisplayStringWidth(g, timeText, this.Font, nameFormat);
                 }
 
                 strPoint = new PointF(t3XScalePoint.X - (strWidth / 2), t3XScalePoint.Y + 4);
 
-                if (lastDrawStaPos <= strPoint.X)
+                if (lastTextEnd <= strPoint.X)
                 {
-                    if (staForOne == DateTime.Today.ToShortTimeString())
+                    if (timeText == DateTime.Today.ToShortTimeString())
                     {
-                        g.DrawString(staFullString, this.Font, Brushes.Red, strPoint);
+                        g.DrawString(dateText, this.Font, Brushes.Red, strPoint);
                     }
                     else
                     {
-                        g.DrawString(staForOne, this.Font, Brushes.Black, strPoint);
+                        g.DrawString(timeText, this.Font, Brushes.Black, strPoint);
                     }
 
-                    lastDrawStaPos = strPoint.X + strWidth;
+                    lastTextEnd = strPoint.X + strWidth;
                 }
 
                 SetOffset(ref tickXScalePoint, gridXTickGap, 0);
@@ -867,10 +867,10 @@ namespace DesktopTimer
             g.DrawLine(axisPen, a, p);
 
             //Draw the back line
-            PointF tickYScalePoint = new PointF((float)p.X - gridTickLength, p.Y);
+            PointF tickYScalePoint = new PointF(p.X - gridTickLength, p.Y);
 
             long i = 0;
-            long c = Math.DivRem((long)GraphDrawYOffset, (long)gridYTickGap, out i);
+            long c = Math.DivRem((long)GraphDrawYOffset, gridYTickGap, out i);
 
             if (c == 0 && i == 0)
             {
@@ -882,7 +882,7 @@ namespace DesktopTimer
             SetOffset(ref p, 0, -(int)axisDensity / 2f - n);
             SetOffset(ref tickYScalePoint, 0, -(int)axisDensity / 2f - n);
 
-            int totalGridWidth = t.Count * gridYTickGap - location.Height;
+            int totalGridWidth = timerHolds.Count * gridYTickGap - location.Height;
             vScrollBar.LargeChange = gridYTickGap;
             if (totalGridWidth > 0)
             {
@@ -915,7 +915,7 @@ namespace DesktopTimer
                 SetOffset(ref yGridPoint1, 0, -gridYTickGap);
                 SetOffset(ref yGridPoint2, 0, -gridYTickGap);
 
-                TimerHold timerHold = (TimerHold)t[iTimer];
+                TimerHold timerHold = (TimerHold)timerHolds[iTimer];
                 timerHold.drawY = true;
 
                 SizeF textHeight = g.MeasureString(timerHold.timerName, this.Font);
@@ -925,7 +925,7 @@ namespace DesktopTimer
 
                 PointF strPoint = new PointF(tickYScalePoint.X, tickYScalePoint.Y);
 
-                SetOffset(ref strPoint, -((float)strWidth), (gridYTickGap - textHeight.Height) / 2);
+                SetOffset(ref strPoint, -strWidth, (gridYTickGap - textHeight.Height) / 2);
 
                 if (strPoint.Y + textHeight.Height < location.Y + location.Height)
                 {
@@ -935,32 +935,32 @@ namespace DesktopTimer
                     }
                     else
                     {
-                        string sta = string.Empty;
-                        string stam = string.Empty;
+                        string candidate = string.Empty;
+                        string shortened = string.Empty;
 
-                        foreach (char c4 in timerHold.timerName)
+                        foreach (char letter in timerHold.timerName)
                         {
-                            sta = stam + c4 + "...";
+                            candidate = shortened + letter + "...";
 
-                            textHeight = g.MeasureString(sta, this.Font);
-                            strWidth = MeasureDisplayStringWidth(g, sta, this.Font, nameFormat);
+                            textHeight = g.MeasureString(candidate, this.Font);
+                            strWidth = MeasureDisplayStringWidth(g, candidate, this.Font, nameFormat);
 
                             if (tickYScalePoint.X > strWidth)
                             {
-                                stam = stam + c4;
+                                shortened = shortened + letter;
                             }
                             else
                             {
-                                stam = stam + "...";
+                                shortened = shortened + "...";
 
-                                textHeight = g.MeasureString(stam, this.Font);
-                                strWidth = MeasureDisplayStringWidth(g, stam, this.Font, nameFormat);
+                                textHeight = g.MeasureString(shortened, this.Font);
+                                strWidth = MeasureDisplayStringWidth(g, shortened, this.Font, nameFormat);
 
                                 strPoint = new PointF(1, tickYScalePoint.Y);
 
                                 SetOffset(ref strPoint, 0, (gridYTickGap - textHeight.Height) / 2);
 
-                                g.DrawString(stam, this.Font, Brushes.Black, strPoint);
+                                g.DrawString(shortened, this.Font, Brushes.Black, strPoint);
 
                                 break;
                             }
@@ -986,11 +986,11 @@ namespace DesktopTimer
 
                 n += gridYTickGap;
 
-                if (n > location.Height || iTimer == t.Count - 1)
+                if (n > location.Height || iTimer == timerHolds.Count - 1)
                 {
-                    if (iTimer != t.Count - 1)
+                    if (iTimer != timerHolds.Count - 1)
                     {
-                        timerHold = (TimerHold)t[iTimer + 1];
+                        timerHold = (TimerHold)timerHolds[iTimer + 1];
                         timerHold.top = tickYScalePoint.Y;
                         timerHold.drawY = true;
                         break;
@@ -1053,7 +1053,7 @@ namespace DesktopTimer
         public void ExportImage(string path, ImageFormat imageFormat)
         {
             int minGridWidth = 400;
-            int gridHeight = t.Count * gridYTickGap;
+            int gridHeight = timerHolds.Count * gridYTickGap;
             int gridWidth = (int)GetTickCount(StartDate, EndDate) * gridXTickGap;
             if (gridWidth < minGridWidth)
             {
@@ -1100,7 +1100,7 @@ namespace DesktopTimer
             if (dataView == null)
             { return; }
 
-            t.Clear();
+            timerHolds.Clear();
             OrderedTimers.Clear();
 
             DateTime startTime = new DateTime();
@@ -1140,31 +1140,31 @@ namespace DesktopTimer
                         name = (string)dataView[i]["Name"];
                     string evt = (string)dataView[i]["Event"];
 
-                    string[] ElapsedSta = dataView[i]["Elapsed"].ToString().Split(':');
+                    string[] elapsedParts = dataView[i]["Elapsed"].ToString().Split(':');
                     TimeSpan ts = new TimeSpan(
-                        int.Parse(ElapsedSta[0], System.Globalization.CultureInfo.CurrentCulture),
-                        int.Parse(ElapsedSta[1], System.Globalization.CultureInfo.CurrentCulture),
-                        int.Parse(ElapsedSta[2], System.Globalization.CultureInfo.CurrentCulture),
-                        int.Parse(ElapsedSta[3], System.Globalization.CultureInfo.CurrentCulture),
+                        int.Parse(elapsedParts[0], System.Globalization.CultureInfo.CurrentCulture),
+                        int.Parse(elapsedParts[1], System.Globalization.CultureInfo.CurrentCulture),
+                        int.Parse(elapsedParts[2], System.Globalization.CultureInfo.CurrentCulture),
+                        int.Parse(elapsedParts[3], System.Globalization.CultureInfo.CurrentCulture),
                         0);
 
-                    int w = indexMgr.IndexOf(id);
+                    int index = indexMgr.IndexOf(id);
 
-                    if (w == -1)
+                    if (index == -1)
                     {
-                        w = indexMgr.Add(id);
+                        index = indexMgr.Add(id);
                         timerHold = new TimerHold(id, name);
-                        t.Add(timerHold);
+                        timerHolds.Add(timerHold);
                     }
                     else
                     {
-                        timerHold = (TimerHold)t[w];
+                        timerHold = (TimerHold)timerHolds[index];
                     }
 
-                    TimerState ts2 = new TimerState(evt, dt, ts);
-                    timerHold.states.Add(ts2);
+                    TimerState timerState = new TimerState(evt, dt, ts);
+                    timerHold.states.Add(timerState);
 
-                    OrderedTimers.Add(ts2);
+                    OrderedTimers.Add(timerState);
                 }
                 title = StartDate.ToLongDateString() + ", " 
                     + StartDate.ToShortTimeString() 
@@ -1335,7 +1335,7 @@ namespace DesktopTimer
         }
         #endregion
 
-        private void SetLengend()
+        private void SetLegend()
         {
 
             if (_showLegend)

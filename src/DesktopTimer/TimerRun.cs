@@ -80,18 +80,18 @@ namespace DesktopTimer
                 if (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 1 || Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 2)
                 {
                     FormConfirmation fc = new FormConfirmation();
-                    String tr = string.Empty;
+                    String runningTimerName = string.Empty;
                     if (ActiveTimer != null && ActiveTimer.TimerOn)
                     {
-                        tr = ActiveTimer.TimerName;
+                        runningTimerName = ActiveTimer.TimerName;
                     }
                     if (
                         (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 2 && !skipCheck) ||
-                        (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 1 && tr.Length != 0)
-                        || (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 2 && tr.Length != 0)
+                        (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 1 && runningTimerName.Length != 0)
+                        || (Convert.ToInt32(opts.Opt[(int)OptionsEnum.AskStart]) == 2 && runningTimerName.Length != 0)
                         )
                     {
-                        fc.SetConfirmStart(this.TimerName, tr);
+                        fc.SetConfirmStart(this.TimerName, runningTimerName);
                         if (fc.ShowDialog() == DialogResult.OK)
                         {
                             if (fc.checkShow.Checked == true)

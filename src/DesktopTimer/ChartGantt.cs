@@ -766,6 +766,7 @@ namespace DesktopTimer
 
             int a = 1;
             float lastTextEnd = 0;
+            string midnightText = DateTime.Today.ToShortTimeString();
 
             while (loop)
             {
@@ -780,7 +781,7 @@ namespace DesktopTimer
                 string timeText = GetTickTime((int)c + a).ToShortTimeString();
                 string dateText = GetTickTime((int)c + a).ToString(System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern.Replace("yyyy", "yy"));
 
-                if (timeText == DateTime.Today.ToShortTimeString())
+                if (timeText == midnightText)
                 {
                     g.DrawLine(tickPenDay, tickXScalePoint, t3XScalePoint);
                 }
@@ -792,7 +793,7 @@ namespace DesktopTimer
                 int strWidth = 0;
                 PointF strPoint = PointF.Empty;
 
-                if (timeText == DateTime.Today.ToShortTimeString())
+                if (timeText == midnightText)
                 {
                     strWidth = MeasureDisplayStringWidth(g, dateText, this.Font, nameFormat);
                 }
@@ -805,7 +806,7 @@ namespace DesktopTimer
 
                 if (lastTextEnd <= strPoint.X)
                 {
-                    if (timeText == DateTime.Today.ToShortTimeString())
+                    if (timeText == midnightText)
                     {
                         g.DrawString(dateText, this.Font, Brushes.Red, strPoint);
                     }

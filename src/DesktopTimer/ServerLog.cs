@@ -65,6 +65,12 @@ namespace DesktopTimer
 					Console.WriteLine(e.Message);
 					return false;
 				}
+				catch (FormatException e)
+				{
+					// an address that is none, as Preferences' Default leaves it ("..."), fails as an unreachable server does
+					Console.WriteLine(e.Message);
+					return false;
+				}
 
 				return true;
 			}

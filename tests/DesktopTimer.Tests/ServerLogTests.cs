@@ -78,6 +78,19 @@ namespace DesktopTimer.Tests
             lock (lines)
                 Assert.Equal(new[] { "create," + who + ",\"Café, bar\",0,\"said \"\"hi\"\"\"", "logout," + who }, lines.Skip(6).ToArray());
 
+            // Preferences' Default turns it off while logged in, with no address ("...") to log out at: it goes on, unheard
+            TimerRun.opts.Opt[25] = "True";
+            Assert.True(ServerLog.Login());
+            options = new FormOptions(TimerRun.opts);
+            TimerRun.opts.SetDefaults(options);
+            options.checkStartUp.Checked = false; // not the machine's Run key
+            TimerRun.opts.SaveOptionsForm(options);
+            options.Dispose();
+            TimerRun.AddTimer(Guid.NewGuid(), "Unheard", false, false, "", "", "");
+            App.Pump(300);
+            lock (lines)
+                Assert.Equal(new[] { "login," + who }, lines.Skip(8).ToArray());
+
             // with the server gone, logging in fails
             listener.Stop();
             Assert.False(ServerLog.Login());

@@ -43,7 +43,9 @@ namespace DesktopTimer
                 ds.Tables[0].Columns.Add(cNewName);
             }
 
-            // Mono's DataGridView makes its columns anew when its handle is created: create it before they are set up
+            // Mono's DataGridView makes its columns anew when its handle is created: create it before they are set up,
+            // inside its panel's, which takes it into the window even if the chart view hides it before that is shown
+            IntPtr panelHandle = toolStripContainer1.ContentPanel.Handle;
             IntPtr gridHandle = dataGridLogs.Handle;
             dataGridLogs.DataSource = ds.Tables["GeneralLogs"];
             dataGridLogs.Columns["Name"].DisplayIndex = 2;

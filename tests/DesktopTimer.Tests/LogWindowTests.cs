@@ -41,7 +41,8 @@ namespace DesktopTimer.Tests
         public void GridShowsTheTickedTimersAndEventsAndTheChartExports()
         {
             Guid shown, hidden;
-            FormLog log = new FormLog(Filled(out shown, out hidden));
+            DataSet ds = Filled(out shown, out hidden);
+            FormLog log = new FormLog(ds);
             log.Show();
             ToolStripDropDownButton timers = App.Field<ToolStripDropDownButton>(log, "timerToolStripDropDownButton");
             Assert.Equal(6, Grid(log).Length);
@@ -57,6 +58,23 @@ namespace DesktopTimer.Tests
             using (Image chart = Image.FromFile(path))
                 Assert.True(chart.Width >= 400 && chart.RawFormat.Equals(ImageFormat.Png));
             File.Delete(path);
+
+            // opened again in chart view, as ddt.dat keeps it, Grid View shows the grid on the screen, its columns in order
+            App.Field<ToolStripMenuItem>(log, "chartViewToolStripMenuItem").PerformClick();
+            log.Close();
+            log = new FormLog(ds);
+            log.Show();
+            App.Field<ToolStripMenuItem>(log, "gridViewToolStripMenuItem").PerformClick();
+            App.Pump(300);
+            grid = App.Field<DataGridView>(log, "dataGridLogs");
+            Assert.Equal(new[] { "Date", "Event", "Name", "Elapsed", "Notes" }, grid.Columns.Cast<DataGridViewColumn>()
+                .Where(c => c.Visible).OrderBy(c => c.DisplayIndex).Select(c => c.Name).ToArray());
+            using (Bitmap screen = new Bitmap(1, 1))
+            {
+                using (Graphics g = Graphics.FromImage(screen))
+                    g.CopyFromScreen(log.PointToScreen(new Point(log.ClientSize.Width - 5, log.ClientSize.Height - 5)), Point.Empty, screen.Size);
+                Assert.Equal(grid.BackgroundColor.ToArgb(), screen.GetPixel(0, 0).ToArgb());
+            }
             log.Close();
         }
 

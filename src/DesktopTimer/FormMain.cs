@@ -850,6 +850,11 @@ namespace DesktopTimer
 			ToolStripMenuItem mItem = (ToolStripMenuItem)this.timersToolStripMenuItem.DropDownItems[e.timersIndex];
 			mItem.Text = e.name;
 
+			//update the manager's nodes, their time kept after the name
+			TreeNode tnTemp = tnAll.Nodes[e.timersIndex];
+			tnTemp.Text = e.name + tnTemp.Text.Substring(e.oldName.Length);
+			((TreeNode)tnTemp.Tag).Text = tnTemp.Text;
+
 			//update  dataset
 			dataSetLogs.Tables["Timers"].Rows.Find(e.id)["Name"] = e.name;
 

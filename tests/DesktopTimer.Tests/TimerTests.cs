@@ -231,6 +231,10 @@ namespace DesktopTimer.Tests
             Assert.Equal("New", timers.Rows.Find(renamed.id)["Name"]);
             Assert.Equal("Kept", timers.Rows.Find(kept.id)["Name"]);
             Assert.Equal("Kept", kept.TimerName);
+            // the manager's nodes under All and Inactive take the new name, with the timer's time
+            TreeNode node = App.Field<TreeNode>(main, "tnAll").Nodes[1];
+            Assert.Equal("New     [" + renamed.labelTime + "]", node.Text);
+            Assert.Equal(node.Text, App.Field<TreeNode>(main, "tnInactive").Nodes[1].Text);
             main.Dispose();
         }
     }

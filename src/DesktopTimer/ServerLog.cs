@@ -67,7 +67,7 @@ namespace DesktopTimer
 				}
 				catch (FormatException e)
 				{
-					// an address that is none, as Preferences' Default leaves it ("..."), fails as an unreachable server does
+					// an address that is none, as Preferences' Default leaves it (dots alone), fails as an unreachable server does
 					Console.WriteLine(e.Message);
 					return false;
 				}

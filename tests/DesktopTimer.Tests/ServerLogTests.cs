@@ -78,7 +78,7 @@ namespace DesktopTimer.Tests
             lock (lines)
                 Assert.Equal(new[] { "create," + who + ",\"Café, bar\",0,\"said \"\"hi\"\"\"", "logout," + who }, lines.Skip(6).ToArray());
 
-            // Preferences' Default turns it off while logged in, with no address ("...") to log out at: it goes on, unheard
+            // Preferences' Default turns it off while logged in, with no address (dots alone) to log out at: it goes on, unheard
             TimerRun.opts.Opt[25] = "True";
             Assert.True(ServerLog.Login());
             options = new FormOptions(TimerRun.opts);

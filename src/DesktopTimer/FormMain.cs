@@ -630,6 +630,12 @@ namespace DesktopTimer
 			catch(Exception e)
 			{
 				string s = e.Message;
+				// a log that can't be read is kept aside: Exit writes the log anew in its place
+				if(File.Exists(this.SaveDirectory + "//log.xml"))
+				{
+					File.Copy(this.SaveDirectory + "//log.xml", this.SaveDirectory + "//log.xml.bak", true);
+					MessageBox.Show("The log file could not be read: " + s + Environment.NewLine + "It is kept as " + this.SaveDirectory + "//log.xml.bak", "Read error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				}
 			}			
 		}
 
@@ -644,6 +650,8 @@ namespace DesktopTimer
 			catch(Exception e)
 			{
 				string s = e.Message;
+				if(MessageBox.Show("Problem writing the log file: " + s + Environment.NewLine + "Retry, or Cancel to exit without saving the log.", "Write error", MessageBoxButtons.RetryCancel, MessageBoxIcon.Exclamation) == DialogResult.Retry)
+					SaveLogs();
 			}
 		}
 		#endregion

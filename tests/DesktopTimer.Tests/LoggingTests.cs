@@ -28,7 +28,13 @@ namespace DesktopTimer.Tests
             foreach (string icon in new[] { "notifyIcon", "notifyIconActive" })
                 App.Field<System.Windows.Forms.NotifyIcon>(main, icon).Disposed += delegate { iconsDisposed++; };
             main.Show();
-            main.Close();
+            // a log that can't be written is offered again, here once its way is clear
+            System.IO.Directory.CreateDirectory(App.SaveDirectory + "//log.xml");
+            Assert.True(App.Answering(main.Close, delegate (System.Windows.Forms.Form f)
+            {
+                System.IO.Directory.Delete(App.SaveDirectory + "//log.xml");
+                f.DialogResult = System.Windows.Forms.DialogResult.Retry;
+            }));
             // the tray icons go with it: left to their finalizers, Mono's icons call X11 while the runtime shuts down
             Assert.Equal(2, iconsDisposed);
 

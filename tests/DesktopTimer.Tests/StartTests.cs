@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 namespace DesktopTimer.Tests
@@ -23,6 +24,23 @@ namespace DesktopTimer.Tests
             Assert.Equal("Kept", timer.TimerName);
             Assert.Equal(new TimeSpan(1, 2, 3), TimeSpan.FromTicks(timer.GetTimerTicks()));
             Assert.Null(TimerRun.ActiveTimer);
+            main.Dispose();
+
+            // a log that can't be read is kept aside, and the user told
+            string unreadable = "\0\0<DesktopTimerLogs xmlns=\"DesktopTimerLogs\" />";
+            App.Reset();
+            Directory.CreateDirectory(App.SaveDirectory);
+            File.WriteAllText(App.SaveDirectory + "//log.xml", unreadable);
+            bool told = false;
+            App.Answering(() => main = App.Start(), delegate (Form f)
+            {
+                if (f is FormSplash)
+                    return; // modal on its own thread
+                told = true;
+                f.DialogResult = DialogResult.OK;
+            });
+            Assert.True(told);
+            Assert.Equal(unreadable, File.ReadAllText(App.SaveDirectory + "//log.xml.bak"));
             main.Dispose();
         }
     }

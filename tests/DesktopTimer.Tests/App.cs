@@ -63,6 +63,8 @@ namespace DesktopTimer.Tests
             if (Directory.Exists(SaveDirectory))
                 Directory.Delete(SaveDirectory, true);
             File.Delete(SaveDirectory + "\\opt.ini");
+            foreach (TimerRun timer in TimerRun.Timers)
+                Field<System.Windows.Forms.Timer>(timer, "timer").Stop(); // ticking on into the next test's modal dialogs
             TimerRun.Timers.Clear();
             TimerRun.ActiveTimer = null;
             TimerRun.opts = new Options();

@@ -130,6 +130,7 @@ namespace DesktopTimer
 			//			
 			RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 			object obj = key.GetValue(Application.ProductName + ".exe");
+			key.Close();
 			if(obj == null)
 			{
 				TimerRun.opts.Opt[20] = "False";
@@ -791,11 +792,13 @@ namespace DesktopTimer
 			{
 				RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				key.SetValue(Application.ProductName + ".exe", Application.StartupPath + "\\" + Application.ProductName + ".exe");
+				key.Close();
 			}
 			else
 			{
 				RegistryKey key = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Run");
 				key.DeleteValue(Application.ProductName + ".exe", false);
+				key.Close();
 			}
 		}
 

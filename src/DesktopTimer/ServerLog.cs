@@ -71,6 +71,10 @@ namespace DesktopTimer
 					Console.WriteLine(e.Message);
 					return false;
 				}
+				finally
+				{
+					server.Close();
+				}
 
 				return true;
 			}

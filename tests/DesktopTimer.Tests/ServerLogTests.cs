@@ -91,9 +91,14 @@ namespace DesktopTimer.Tests
             lock (lines)
                 Assert.Equal(new[] { "login," + who }, lines.Skip(8).ToArray());
 
-            // with the server gone, logging in fails
+            // with the server gone, logging in fails, and its socket is closed
             listener.Stop();
+            TimerRun.opts.Opt[25] = "True";
+            TimerRun.opts.Opt[26] = "127.000.000.001";
+            TimerRun.opts.Opt[27] = ((IPEndPoint)listener.LocalEndpoint).Port.ToString();
+            int open = Directory.GetFiles("/proc/self/fd").Length;
             Assert.False(ServerLog.Login());
+            Assert.Equal(open, Directory.GetFiles("/proc/self/fd").Length);
             main.Dispose();
         }
     }

@@ -521,6 +521,7 @@ namespace DesktopTimer
                     }
                 }
             }
+            sr.Close();
         }
 
         private void WriteCSS(string path)

@@ -112,6 +112,7 @@ namespace DesktopTimer.Tests
 
             Assert.Contains(",\"late, \"\"stuck\"\" <home>\",", Export(log, "csvToolStripMenuItem", path + ".csv"));
             Assert.Contains("<TD>late, &quot;stuck&quot; &lt;home&gt;</TD>", Export(log, "htmlToolStripMenuItem", path + ".htm"));
+            File.AppendAllText(App.SaveDirectory + "\\dtt_export.css", "td { }"); // its style sheet is free to edit
             log.Close();
         }
 

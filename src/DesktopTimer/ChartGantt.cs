@@ -530,6 +530,7 @@ namespace DesktopTimer
                     {
                         endTime = DateTime.Now;
                         DrawBar(g, startTime, endTime, timerHold.top);
+                        timerStarted = false; // once, under the events' marks
                     }
 
                     if (ts.State == "Created")
@@ -1077,8 +1078,16 @@ namespace DesktopTimer
             DrawTimer(g, location);
 
             FileStream fs = new FileStream(path, FileMode.Create);
-            temp.Save(fs, imageFormat);
-            fs.Close();
+            try
+            {
+                temp.Save(fs, imageFormat);
+            }
+            finally
+            {
+                fs.Close();
+                g.Dispose();
+                temp.Dispose();
+            }
         }
 
         public void SetDataSet(DataView dv)
@@ -1280,6 +1289,8 @@ namespace DesktopTimer
             regions = graphics.MeasureCharacterRanges(text, font,
                 rectF, strFormat);
             rectF = regions[0].GetBounds(graphics);
+            regions[0].Dispose();
+            strFormat.Dispose();
             return (int)(rectF.Right + 1.0f) + 2;
         }
 

@@ -50,6 +50,12 @@ namespace DesktopTimer
 			{
 				components.Dispose();
 			}
+			if( disposing && ParentForm != null )
+			{
+				ParentForm.Activated-=new EventHandler(ParentForm_Activated);
+				ParentForm.Deactivate-=new EventHandler(ParentForm_Deactivate);
+				ParentForm.Closing-=new CancelEventHandler(ParentForm_Closing);
+			}
 			base.Dispose( disposing );
 		}
 
@@ -109,11 +115,13 @@ namespace DesktopTimer
 
 			Rectangle rect = new Rectangle(1, 1, Width-2, Height-2);
 			Rectangle title = new Rectangle(3, 3, Width-6, 16);
-			g.DrawRectangle(new Pen(SystemBrushes.ControlDarkDark, 2), rect);
+			using (Pen pen = new Pen(SystemBrushes.ControlDarkDark, 2))
+				g.DrawRectangle(pen, rect);
 
 			g.FillRectangle(SystemBrushes.ControlDark, title);
 
 			g.DrawString(Text, font, Brushes.Black,4,5);
+			font.Dispose();
 
 			g.SmoothingMode = SmoothingMode.HighQuality;
 
@@ -219,8 +227,11 @@ namespace DesktopTimer
 			int width = butClose.Width;
 			Graphics g = e.Graphics;
 			g.SmoothingMode = SmoothingMode.HighQuality;
-			g.DrawLine(new Pen(Brushes.Black,2),4,4,width-5,height-5);
-			g.DrawLine(new Pen(Brushes.Black,2),4,height-5,width-5,4);
+			using (Pen pen = new Pen(Brushes.Black,2))
+			{
+				g.DrawLine(pen,4,4,width-5,height-5);
+				g.DrawLine(pen,4,height-5,width-5,4);
+			}
 			g.SmoothingMode = SmoothingMode.Default;
 		}
 

@@ -169,6 +169,8 @@ namespace DesktopTimer
 		private void FormManager_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			TimerRun.opts.OnTreeViewChanged -= new EventHandler(this.opts_TreeViewChanged);
+			foreach (ToolStripMenuItem item in timersMenu.DropDownItems)
+				item.DropDown.ItemClicked -= new ToolStripItemClickedEventHandler(this.menu_ItemClicked);
 			// hand the roots back, so that the next manager can show them
 			treeTimers.Nodes.Clear();
 		}

@@ -73,7 +73,7 @@ namespace DesktopTimer
 
         public bool StartTimer(bool skipCheck, String startNotes)
         {
-            String notes = String.Empty;
+            String notes = startNotes;
             if (!TimerOn)
             {
 
@@ -112,6 +112,7 @@ namespace DesktopTimer
                     else
                     {
                         notes = startNotes;
+                        fc.Dispose();
                     }
 
 
@@ -495,6 +496,7 @@ namespace DesktopTimer
                 TimerRun.OnRenameTimer(this, e);
 
             }
+            f.Dispose();
             f = null;
         
         }

@@ -175,6 +175,9 @@ namespace DesktopTimer.Tests
             Assert.Equal(0, Convert.ToInt32(TimerRun.opts.Opt[(int)OptionsEnum.AskStop]));
             System.Data.DataSet ds = App.Field<System.Data.DataSet>(main, "dataSetLogs");
             Assert.Equal("lunch", ds.Tables["GeneralLogs"].Select("Event = 'Stopped'").Single()["Notes"]);
+            // On Start set not to ask: a new timer's start notes go in as typed
+            TimerRun.AddTimer(Guid.NewGuid(), "Noted", true, false, "", "", "morning");
+            Assert.Equal("morning", ds.Tables["GeneralLogs"].Select("Event = 'Started'").Last()["Notes"]);
             main.Dispose();
         }
 

@@ -281,6 +281,7 @@ namespace DesktopTimer
 
         public TimerRun(Guid guid, string name)
         {
+            timerIdle.Tick -= new EventHandler(timerIdle_Tick); // the static timer's one handler for all timers
             timerIdle.Tick += new EventHandler(timerIdle_Tick);
             CheckIdleTimer();
             opts.OnNoActiveWarnChanged += new EventHandler(opts_OnNoActiveWarnChanged);
@@ -545,6 +546,7 @@ namespace DesktopTimer
             e2.notes = notes;
             OnBeforeRemoveTimer(this, e2);
             Timers.Remove(this);
+            opts.OnNoActiveWarnChanged -= new EventHandler(opts_OnNoActiveWarnChanged);
             OnAfterRemoveTimer(this, new EventArgs());
 
 
@@ -630,13 +632,19 @@ namespace DesktopTimer
 
             System.IO.StreamReader sr = new System.IO.StreamReader(path, Encoding.UTF8);
 
-            string line = string.Empty;
-            while ((line = sr.ReadLine()) != null)
+            try
             {
-                string[] lineParts = line.Split(',');
-                AddTimer(new Guid(lineParts[0]), string.Join(",", lineParts, 1, lineParts.Length - 2), false, true, lineParts[lineParts.Length - 1], "", "");
+                string line = string.Empty;
+                while ((line = sr.ReadLine()) != null)
+                {
+                    string[] lineParts = line.Split(',');
+                    AddTimer(new Guid(lineParts[0]), string.Join(",", lineParts, 1, lineParts.Length - 2), false, true, lineParts[lineParts.Length - 1], "", "");
+                }
             }
-            sr.Close();
+            finally
+            {
+                sr.Close();
+            }
 
 
         }
@@ -691,7 +699,7 @@ namespace DesktopTimer
 
             TimerEventArgs e = new TimerEventArgs();
             e.menu = tr.mMenu;
-            e.timersIndex = Timers.IndexOf(tr);
+            e.timersIndex = Timers.Count; // the index it takes when added, after OnAddTimer
             e.name = tr.TimerName;
             e.id = tr.id;
             if (time.Length != 0) 

@@ -24,6 +24,7 @@ namespace DesktopTimer
 		private string SaveDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "\\Desktop Timer";
 
 		private bool StartLogging;
+		private bool logUnread; // told after the other start warnings, above them
 
 		//System idle
 		private SystemIdle sysIdle;
@@ -145,6 +146,8 @@ namespace DesktopTimer
 
 			StartLogging = true;
 			fSplash.Stop();
+			if(logUnread)
+				ShowWarning("Desktop Timer Warning", "The log file could not be read. It is kept as log.xml.bak.");
 			this.StartIconFlash();
 
 			if(Convert.ToBoolean(TimerRun.opts.Opt[25]) == true)
@@ -635,7 +638,7 @@ namespace DesktopTimer
 				if(File.Exists(this.SaveDirectory + "//log.xml"))
 				{
 					File.Copy(this.SaveDirectory + "//log.xml", this.SaveDirectory + "//log.xml.bak", true);
-					MessageBox.Show("The log file could not be read: " + s + Environment.NewLine + "It is kept as " + this.SaveDirectory + "//log.xml.bak", "Read error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					logUnread = true;
 				}
 			}			
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -31,15 +32,8 @@ namespace DesktopTimer.Tests
             App.Reset();
             Directory.CreateDirectory(App.SaveDirectory);
             File.WriteAllText(App.SaveDirectory + "//log.xml", unreadable);
-            bool told = false;
-            App.Answering(() => main = App.Start(), delegate (Form f)
-            {
-                if (f is FormSplash)
-                    return; // modal on its own thread
-                told = true;
-                f.DialogResult = DialogResult.OK;
-            });
-            Assert.True(told);
+            main = App.Start();
+            Assert.Contains(Application.OpenForms.OfType<FormNotifyWindow>(), f => App.Field<Label>(f, "labelText").Text.Contains("log.xml.bak"));
             Assert.Equal(unreadable, File.ReadAllText(App.SaveDirectory + "//log.xml.bak"));
             main.Dispose();
         }

@@ -149,8 +149,22 @@ namespace DesktopTimer.Tests
             finally
             {
                 Thread.CurrentThread.CurrentCulture = culture;
-                File.Delete(path);
             }
+
+            // a running timer's bar is drawn once, under its marks: each of its two resets shows
+            logs.Rows.Clear();
+            logs.Rows.Add(id, DateTime.Now.AddMinutes(-12), "Running", "Started", "0:0:0:0");
+            logs.Rows.Add(id, DateTime.Now.AddMinutes(-8), "Running", "Reset", "0:0:10:0");
+            logs.Rows.Add(id, DateTime.Now.AddMinutes(-4), "Running", "Reset", "0:0:10:0");
+            ChartGantt running = new ChartGantt();
+            running.SetDataSet(logs.DefaultView);
+            running.ExportImage(path, ImageFormat.Png);
+            using (Bitmap image = new Bitmap(path))
+            {
+                Func<int, bool> yellow = x => Enumerable.Range(0, image.Height).Any(y => image.GetPixel(x, y).ToArgb() == Color.Yellow.ToArgb());
+                Assert.Equal(2, Enumerable.Range(1, image.Width - 1).Count(x => yellow(x) && !yellow(x - 1)));
+            }
+            File.Delete(path);
         }
 
         [Fact]
